@@ -1,0 +1,10 @@
+namespace Ixrolia.Interfaces
+{
+    internal interface ITabbedPageContent
+    {
+        /// <summary>
+        /// Returns void, so callers cannot await any asynchronous work done inside.
+        /// </summary>
+        void Init();
+    }
+}

@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+using Ixrolia.Core.Interfaces;
+
+namespace Ixrolia.Modules.Search
+{
+    public class ApartmentDto : ISelectable
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        /// <summary>
+        /// Kept out of JSON, so list selection is local state only.
+        /// </summary>
+        [JsonIgnore]
+        public bool IsSelected { get; set; }
+    }
+}

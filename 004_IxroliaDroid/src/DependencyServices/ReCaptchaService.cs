@@ -1,0 +1,70 @@
+using System;
+using System.Threading.Tasks;
+using Android.Gms.Tasks;
+using Android.OS;
+using Android.Util;
+using Android.Webkit;
+using Ixrolia.DependencyServices;
+using Xamarin.Forms;
+using Xamarin.Google.Android.Recaptcha;
+using Ixrolia.Droid.DependencyServices;
+using Java.Lang;
+
+[assembly: Dependency(typeof(ReCaptchaService))]
+namespace Ixrolia.Droid.DependencyServices
+{
+    public class ReCaptchaService : IReCaptchaService
+    {
+        /// <summary>
+        /// Replaced on every Verify call.
+        /// </summary>
+        public TaskCompletionSource<string> _tcsWebView;
+        public Task<string> Verify()
+        {
+            _tcsWebView = new TaskCompletionSource<string>();
+            try
+            {
+                var main = Xamarin.Essentials.Platform.CurrentActivity as MainActivity;
+                if(main != null)
+                {
+                    // The client is owned by MainActivity; only a success listener is attached,
+                    // using the custom action "submit".
+                    main.ReCaptchaClient?.ExecuteTask(RecaptchaAction.Custom("submit")).AddOnSuccessListener(new OnSuccessListener(result =>
+                    {
+                        System.Console.WriteLine(result);
+                        // The token string from the reCAPTCHA client completes the task.
+                        _tcsWebView.SetResult(result.ToString());
+                    }));
+                }
+             
+
+                return _tcsWebView.Task;
+            }
+            catch (System.Exception ex)
+            {
+
+                System.Console.WriteLine(ex);
+                return null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Adapts a C# delegate to the Java success-listener interface; deriving from Java.Lang.Object
+    /// supplies the JNI peer.
+    /// </summary>
+    internal class OnSuccessListener : Java.Lang.Object, IOnSuccessListener
+    {
+        private readonly Action<Java.Lang.Object> _onSuccess;
+
+        public OnSuccessListener(Action<Java.Lang.Object> onSuccess)
+        {
+            _onSuccess = onSuccess;
+        }
+
+        public void OnSuccess(Java.Lang.Object result)
+        {
+            _onSuccess?.Invoke(result);
+        }
+    }
+}
