@@ -31,6 +31,7 @@ namespace Ixrolia.Styles.BaseStyle
         ObriLor,
         TelleRio,
         NorsaniaIstanbul,
-        LanvaBex
+        LanvaBex,
+        LanroRia
     }
 }

@@ -46,10 +46,10 @@ namespace Ixrolia.Utility
                 // This binds to Text1 whatever displayBindingPath is, so items shown with this
                 // template must expose a Text1 property.
                 itemTextLabel.SetBinding(
-                    property: Label.TextProperty,
+                    targetProperty: Label.TextProperty,
                     binding: new Binding(path: nameof(DialogSource.Text1)));
 
-                layout.Children.Add(view: itemTextLabel);
+                layout.Children.Add(itemTextLabel);
 
                 return layout;
             });
@@ -92,11 +92,11 @@ namespace Ixrolia.Utility
                     VerticalOptions = LayoutOptions.Center
                 };
 
-                layout.Children.Add(view: itemTextLabel);
-                layout.Children.Add(view: checkMarkSvgView);
+                layout.Children.Add(itemTextLabel);
+                layout.Children.Add(checkMarkSvgView);
 
                 itemTextLabel.SetBinding(
-                    property: Label.TextProperty,
+                    targetProperty: Label.TextProperty,
                     binding: new Binding(path: nameof(DialogSource.Text1)));
 
                 return layout;
@@ -225,8 +225,8 @@ namespace Ixrolia.Utility
             // queued action runs, not when ShowToast is called.
             Device.BeginInvokeOnMainThread(() => {
                 Event.Send(
-                    eventName: "ShowToast_" + NavigationManager.GetCurrentPageId(),
-                    arguments: new ToastInnerContentDto
+                    eventType: "ShowToast_" + NavigationManager.GetCurrentPageId(),
+                    args: new ToastInnerContentDto
                     {
                         ToastDelay = delay,
                         Message = message,

@@ -54,7 +54,7 @@ namespace Ixrolia.Utility
                 : enumValue.ToString();
         }
 
-        public static string? GetGuidFromPath(String path)
+        public static string? GetGuidFromPath(this String path)
         {
             // The match works with or without hyphens and braces. The first match is returned as
             // found.

@@ -1,0 +1,7 @@
+namespace Ixrolia.Core.Interfaces
+{
+    public interface ISelectable
+    {
+        bool IsSelected { get; set; }
+    }
+}

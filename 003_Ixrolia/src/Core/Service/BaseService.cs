@@ -1,0 +1,7 @@
+namespace Ixrolia.Core.Service
+{
+    public abstract class BaseService
+    {
+        protected abstract string END_POINT { get; }
+    }
+}

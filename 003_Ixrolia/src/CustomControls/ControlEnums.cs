@@ -1,0 +1,39 @@
+namespace Ixrolia.CustomControls
+{
+    public enum FitType
+    {
+        Horizontal,
+        HorizontalFill,
+        Vertical,
+        CustomSize
+    }
+
+    public enum ToastType
+    {
+        Information,
+        Success,
+        Warning,
+        Error
+    }
+
+    public enum GradientDirectionType
+    {
+        LeftCenterToRightCenter,
+        TopCenterToBottomCenter,
+        LeftTopToRightBottom,
+        LeftBottomToRightTop,
+        CenterToRightBottom
+    }
+
+    public enum RepeaterSelectionMode
+    {
+        Single,
+        Multiple
+    }
+
+    public enum RadioType
+    {
+        Checkbox,
+        Radio
+    }
+}

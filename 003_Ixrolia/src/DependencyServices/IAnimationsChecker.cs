@@ -1,0 +1,7 @@
+namespace Ixrolia.DependencyServices
+{
+    public interface IAnimationsChecker
+    {
+        bool AreAnimationsEnabled { get; }
+    }
+}

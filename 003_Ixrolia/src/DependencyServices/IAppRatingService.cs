@@ -1,0 +1,9 @@
+namespace Ixrolia.DependencyServices
+{
+    public interface IAppRatingService
+    {
+        void RequestReview();
+
+        void OpenStoreReviewPage();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ixrolia.DependencyServices
+{
+    public interface IFacebookSdkService
+    {
+        void TrackAppEvent(string eventName);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ixrolia.DependencyServices
+{
+    public interface IStatusBarStyleManager
+    {
+        void UpdateStatusBarTheme(bool isLightStatusBarIcon);
+    }
+}
