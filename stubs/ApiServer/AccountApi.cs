@@ -1,4 +1,4 @@
-// The stand-in of the account API: token (password and refresh_token grants) and the logged-in user.
+// The stand-in of the account API: token (password and refresh_token grants), the logged-in user and their site profiles.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -6,6 +6,7 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Routing;
 
 namespace ApiServer
@@ -27,15 +28,27 @@ namespace ApiServer
         bool IsCurrentAccount, decimal? CurrentAccountTotal, bool HasCampaignSmsSubscription, bool HasCampaignEmailSubscription,
         bool IsManager, string Guid);
 
+    /// <summary>
+    /// Ixrolia.Entities.SiteItem: one of the user's site profiles.
+    /// </summary>
+    public record SiteItemResult(int SiteId, string SiteName, int ProfileId, string ProfileName, ProfileType ProfileType, ProfileState State,
+        ApplicationType Application, string SiteGuid, string ProfileGuid, string CardNumber, int? RefreshInterval, string QrInfo);
+
     public static class AccountApi
     {
         public static void Map(RouteGroupBuilder account)
         {
             account.MapPost("/token", Token);
-            account.MapGet("/user", (HttpContext http, ApiState state) =>
+            account.MapGet("/me", (HttpContext http, ApiState state) =>
             {
                 lock (state.Gate)
                     return Results.Json(UserOf(state, http.CurrentUser()));
+            }).RequireBearer();
+            account.MapGet("/me/profiles", (HttpContext http, ApiState state,
+                [FromQuery(Name = "state")] ProfileState profileState = ProfileState.All, ProfileType type = ProfileType.All) =>
+            {
+                lock (state.Gate)
+                    return Results.Json(ProfilesOf(state, http.CurrentUser(), profileState, type));
             }).RequireBearer();
         }
 
@@ -74,11 +87,26 @@ namespace ApiServer
 
         static UserResult UserOf(ApiState state, UserRecord u)
         {
-            var hasAccount = state.ProfilesOf(u.Id).Any();
+            var hasAccount = state.ActiveProfilesOf(u.Id).Any();
             return new UserResult(u.Fullname, u.Locale, u.ContactLocale, u.Type, u.EmailAddress, u.EmailCredentialId, u.PhoneCredentialId,
                 u.IsEmailAddressVerified, u.PhoneNumber, u.ImageUrl, hasAccount, hasAccount ? state.UnpaidTotalOf(u.Id) : null,
                 u.HasCampaignSmsSubscription, u.HasCampaignEmailSubscription, u.IsManager, u.Guid);
         }
+
+        /// <summary>
+        /// The user's profiles with their sites; state and type 0 (All) match any.
+        /// </summary>
+        static List<SiteItemResult> ProfilesOf(ApiState state, UserRecord u, ProfileState profileState, ProfileType type) =>
+            state.ProfilesOf(u.Id)
+                .Where(p => (profileState == ProfileState.All || p.State == profileState) && (type == ProfileType.All || p.Type == type))
+                .OrderBy(p => p.Id)
+                .Select(p =>
+                {
+                    var site = state.Sites.First(s => s.Id == p.SiteId);
+                    return new SiteItemResult(site.Id, site.Name, p.Id, p.Name, p.Type, p.State, site.Application, site.Guid, p.Guid,
+                        p.CardNumber, p.RefreshInterval, p.QrInfo);
+                })
+                .ToList();
 
         static async Task<Dictionary<string, string>> FieldsOf(HttpRequest request)
         {

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace ApiServer
 {
@@ -14,6 +15,7 @@ namespace ApiServer
         public string Guid { get; set; }
         public string Name { get; set; }
         public string Currency { get; set; }
+        public ApplicationType Application { get; set; }
     }
 
     public class ApartmentRecord
@@ -59,6 +61,35 @@ namespace ApiServer
         public int SiteId { get; set; }
         public int ApartmentId { get; set; }
         public string Name { get; set; }
+        public ProfileType Type { get; set; } = ProfileType.Owner;
+        public ProfileState State { get; set; } = ProfileState.Active;
+        public string CardNumber { get; set; }
+        public int? RefreshInterval { get; set; }
+        public string QrInfo { get; set; }
+    }
+
+    /// <summary>
+    /// The app's ApplicationType, UserProfileType and State; sent as numbers, seeded by name or number.
+    /// </summary>
+    public enum ApplicationType
+    {
+        Velledor,
+        Apsis
+    }
+
+    public enum ProfileType
+    {
+        All,
+        Owner,
+        Tenant
+    }
+
+    public enum ProfileState
+    {
+        All,
+        Active,
+        Pending,
+        Passive
     }
 
     public class InvoiceRecord
@@ -83,6 +114,17 @@ namespace ApiServer
         public List<UserRecord> Users { get; set; } = new List<UserRecord>();
         public List<ProfileRecord> Profiles { get; set; } = new List<ProfileRecord>();
         public List<InvoiceRecord> Invoices { get; set; } = new List<InvoiceRecord>();
+        /// <summary>
+        /// The app's texts per culture ("en-US" -> name -> text) and when they last changed.
+        /// </summary>
+        public Dictionary<string, Dictionary<string, string>> Resources { get; set; } = new Dictionary<string, Dictionary<string, string>>();
+        public DateTime ResourcesUpdatedAt { get; set; }
+        public bool RegisterDisabled { get; set; }
+        /// <summary>
+        /// While on, every request but the token and the control endpoint answers 503.
+        /// </summary>
+        public bool Maintenance { get; set; }
+        public ApplicationType MaintenanceApplicationType { get; set; }
 
         /// <summary>
         /// Every handler takes this lock around its reads and writes of the state.
@@ -94,7 +136,8 @@ namespace ApiServer
 
         public static ApiState Load(string seedPath)
         {
-            var state = JsonSerializer.Deserialize<ApiState>(File.ReadAllText(seedPath), new JsonSerializerOptions(JsonSerializerDefaults.Web));
+            var options = new JsonSerializerOptions(JsonSerializerDefaults.Web) { Converters = { new JsonStringEnumConverter() } };
+            var state = JsonSerializer.Deserialize<ApiState>(File.ReadAllText(seedPath), options);
             return state ?? throw new InvalidDataException("Empty seed: " + seedPath);
         }
 
@@ -155,13 +198,24 @@ namespace ApiServer
 
         public IEnumerable<ProfileRecord> ProfilesOf(int userId) => Profiles.Where(p => p.UserId == userId);
 
+        public IEnumerable<ProfileRecord> ActiveProfilesOf(int userId) => ProfilesOf(userId).Where(p => p.State == ProfileState.Active);
+
         /// <summary>
-        /// What is still owed on the apartments of the user's profiles.
+        /// What is still owed on the apartments of the user's active profiles.
         /// </summary>
         public decimal UnpaidTotalOf(int userId)
         {
-            var apartmentIds = ProfilesOf(userId).Select(p => p.ApartmentId).ToHashSet();
+            var apartmentIds = ActiveProfilesOf(userId).Select(p => p.ApartmentId).ToHashSet();
             return Invoices.Where(i => apartmentIds.Contains(i.ApartmentId)).Sum(i => i.Amount - i.PaidAmount);
+        }
+
+        /// <summary>
+        /// The texts of a culture (any case); an unknown or missing culture gets en-US.
+        /// </summary>
+        public Dictionary<string, string> ResourcesOf(string culture)
+        {
+            var match = Resources.Keys.FirstOrDefault(k => string.Equals(k, culture, StringComparison.OrdinalIgnoreCase)) ?? "en-US";
+            return Resources.TryGetValue(match, out var texts) ? texts : new Dictionary<string, string>();
         }
 
         static string NewToken() => Convert.ToBase64String(RandomNumberGenerator.GetBytes(32)).TrimEnd('=').Replace('+', '-').Replace('/', '_');

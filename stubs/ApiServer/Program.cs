@@ -28,7 +28,10 @@ app.Use(async (context, next) =>
     await next();
     Console.WriteLine($"{context.Request.Method} {context.Request.Path}{context.Request.QueryString} -> {context.Response.StatusCode}");
 });
+app.Use(ControlApi.MaintenanceGate);
 
 AccountApi.Map(app.MapGroup("/account"));
+MobileApi.Map(app.MapGroup("/mobileapi"));
+ControlApi.Map(app);
 
 app.Run();

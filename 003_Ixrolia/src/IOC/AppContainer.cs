@@ -19,6 +19,11 @@ namespace Ixrolia.IOC
             builder.RegisterType<LocalizationResourceManager>().As<ILocalizationResourceManager>().SingleInstance();
             builder.RegisterType<PolicyManager>().As<IPolicyManager>().SingleInstance();
 
+            // Services: each as the interfaces it implements.
+            builder.RegisterAssemblyTypes(typeof(AppContainer).Assembly)
+                .Where(t => t.Name.EndsWith("Service") && !t.IsAbstract)
+                .AsImplementedInterfaces();
+
             // View models: a new one for each page.
             builder.RegisterAssemblyTypes(typeof(AppContainer).Assembly)
                 .Where(t => typeof(IViewModel).IsAssignableFrom(t) && !t.IsAbstract);

@@ -1,27 +1,47 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
 using Ixrolia.Entities;
+using Ixrolia.Globalization;
+using Ixrolia.Helper;
+using Ixrolia.Modules.Login;
 using Ixrolia.Styles.BaseStyle;
+using Ixrolia.Utility;
+using Xamarin.Forms;
 
 namespace Ixrolia.Modules
 {
     /// <summary>
-    /// The startup screen: a branded splash, or the chosen site's welcome while the app switches
-    /// to that site.
+    /// The startup screen decides where the app goes: it loads the app's texts, then without a
+    /// session shows the sign-in page; with one it loads the user and the sites, keeps the current
+    /// site (the chosen one, else the last one, else the first) and shows the main page. A failure
+    /// shows GlobalExceptionPage, unless the request already showed where the app is (no
+    /// connection, maintenance).
     /// </summary>
     public class AppStartupPageViewModel : BaseViewModel
     {
         private readonly SiteItem _selectedSite;
         private readonly bool _isFirstLogin;
         private readonly string _notificationParam;
+        private readonly IResourceService _resourceService;
+        private readonly ILoginService _loginService;
+        private readonly ILocalizationResourceManager _localizationResourceManager;
+        private User _user;
 
-        public AppStartupPageViewModel(SiteItem selectedSite, bool isFirstLogin, string notificationParam, User user)
+        public AppStartupPageViewModel(SiteItem selectedSite, bool isFirstLogin, string notificationParam, User user,
+            IResourceService resourceService, ILoginService loginService, ILocalizationResourceManager localizationResourceManager)
         {
             _selectedSite = selectedSite;
             _isFirstLogin = isFirstLogin;
             _notificationParam = notificationParam;
-            User = user;
+            _user = user;
+            _resourceService = resourceService;
+            _loginService = loginService;
+            _localizationResourceManager = localizationResourceManager;
+            Init();
         }
 
-        public User User { get; }
+        public User User { get => _user; private set => SetProperty(ref _user, value); }
 
         /// <summary>
         /// Every edition but the main one shows its own logo on a white splash.
@@ -31,5 +51,68 @@ namespace Ixrolia.Modules
         public bool IsSiteChange => _selectedSite != null;
 
         public string LogoName => App.ResourceManager.GetLogoName();
+
+        public override async void Init()
+        {
+            try
+            {
+                if (!await LoadResources())
+                    return;
+
+                if (!LoginProvider.IsLoggedIn())
+                {
+                    NavigationManager.SetToMainPage(new LoginPage());
+                    return;
+                }
+
+                User = User ?? await LoginProvider.GetUserAsync();
+
+                var sites = await _loginService.GetSites(State.Active, UserProfileType.All, forceRefresh: true);
+                if (!sites.Success || sites.Data == null || !sites.Data.Any())
+                {
+                    ShowError(AppResources.Locale.ProblemFetchingSites);
+                    return;
+                }
+
+                var currentSite = _selectedSite ?? LoginProvider.GetCurrentSite();
+                await LoginProvider.SetCurrentSite(sites.Data.FirstOrDefault(x => x.Equals(currentSite)) ?? sites.Data.First());
+
+                App.IsMainPageInited = true;
+                NavigationManager.SetToMainPage(new MainTabbedPage());
+            }
+            catch (Exception)
+            {
+                ShowError(AppResources.Locale.AnErrorOccurredLocale);
+            }
+        }
+
+        private async Task<bool> LoadResources()
+        {
+            var language = LanguageProvider.GetCurrentLanguage();
+            var result = await _resourceService.GetResources(language);
+
+            if (!result.Success)
+            {
+                ShowError(AppResources.Locale.ProblemFetchingResources);
+                return false;
+            }
+
+            _localizationResourceManager.Init(result.Data, language.CultureCode);
+            return true;
+        }
+
+        /// <summary>
+        /// Only while the startup is still what the app shows: a request that failed may already
+        /// have asked for the no-connection or maintenance page. Those requests are queued on the
+        /// main thread ahead of this one, so the check runs after them.
+        /// </summary>
+        private static void ShowError(string detailText)
+        {
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                if (Application.Current.MainPage is AppStartupPage)
+                    NavigationManager.SetToMainPage(new GlobalExceptionPage(detailText));
+            });
+        }
     }
 }

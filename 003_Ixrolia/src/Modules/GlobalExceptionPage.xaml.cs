@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Ixrolia.Modules
 {
-    [XamlFilePath("Modules/GlobalExceptionPage.xaml")]
     public partial class GlobalExceptionPage : BaseViewPage
     {
         public GlobalExceptionPage(string detailText)

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 namespace Ixrolia.Modules
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Modules/InternetConnectionNotFoundPage.xaml")]
     public partial class InternetConnectionNotFoundPage : BaseViewPage
     {
         public InternetConnectionNotFoundPage()

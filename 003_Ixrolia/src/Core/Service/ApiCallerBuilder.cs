@@ -5,6 +5,8 @@ using Autofac;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
 using Ixrolia.IOC;
+using Ixrolia.Modules;
+using Ixrolia.Utility;
 using Polly;
 
 namespace Ixrolia.Core.Service
@@ -30,7 +32,8 @@ namespace Ixrolia.Core.Service
         }
 
         /// <summary>
-        /// Any exception left at the end becomes a failed result instead of reaching the caller.
+        /// Any exception left at the end becomes a failed result instead of reaching the caller;
+        /// a lost connection also shows InternetConnectionNotFoundPage.
         /// </summary>
         public ApiCallerBuilder<T> UseFallBackPolicy()
         {
@@ -71,8 +74,20 @@ namespace Ixrolia.Core.Service
 
             if (_useFallBackPolicy)
             {
+                // Without a connection the app shows that it can't reach its server.
                 policy = Policy<ServiceResult<T>>.Handle<Exception>()
-                    .FallbackAsync(token => Task.FromResult(new ServiceResult<T> { Success = false, Message = AppResources.SomethingWentWrong }))
+                    .FallbackAsync(
+                        (outcome, context, token) => Task.FromResult(new ServiceResult<T>
+                        {
+                            Success = false,
+                            Message = outcome.Exception is InternetNotFoundException ? outcome.Exception.Message : AppResources.SomethingWentWrong
+                        }),
+                        (outcome, context) =>
+                        {
+                            if (outcome.Exception is InternetNotFoundException)
+                                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => NavigationManager.SetToMainPage(new InternetConnectionNotFoundPage()));
+                            return Task.CompletedTask;
+                        })
                     .WrapAsync(policy);
             }
 

@@ -1,0 +1,35 @@
+using Ixrolia.CustomControls;
+using Ixrolia.Interfaces;
+using Xamarin.Forms;
+
+namespace Ixrolia.Modules
+{
+    /// <summary>
+    /// The app's main page: one CustomNavigationPage per tab (0 home, 1 finance, 2 requests, then
+    /// special offers). The shown tab's root page is the active one, so a lazy tab starts when it
+    /// is first opened.
+    /// </summary>
+    public class MainTabbedPage : CustomTabbedPage
+    {
+        public MainTabbedPage()
+        {
+            CurrentPageChanged += (sender, e) => UpdateActiveTab();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            UpdateActiveTab();
+        }
+
+        private void UpdateActiveTab()
+        {
+            foreach (var tab in Children)
+            {
+                var root = tab is NavigationPage navigationPage ? navigationPage.RootPage : tab;
+                if (root is IActiveAware activeAware)
+                    activeAware.IsActive = tab == CurrentPage;
+            }
+        }
+    }
+}
