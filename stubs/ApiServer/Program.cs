@@ -34,4 +34,32 @@ AccountApi.Map(app.MapGroup("/account"));
 MobileApi.Map(app.MapGroup("/mobileapi"));
 ControlApi.Map(app);
 
+// The modules' APIs, each with its own state seeded from its seed.<module>.json:
+
+// Home tab
+
+// Finance tab
+
+// Site finances
+
+// Requests tab
+
+// Special offers tab
+
+// Surveys
+
+// Parcels and visitors
+
+// Bookings
+
+// Site board
+
+// Ride sharing
+
+// Messages and feedback
+
+// Account
+
+// QR pass, reports and the site's page
+
 app.Run();

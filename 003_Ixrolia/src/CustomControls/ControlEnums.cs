@@ -37,3 +37,30 @@ namespace Ixrolia.CustomControls
         Radio
     }
 }
+
+namespace Ixrolia.CustomControls
+{
+    public enum DateFormatType
+    {
+        CommaTime,
+        DateNumber,
+        Day,
+        LongMonth,
+        LongMonthUpperCase,
+        LongTime,
+        OnlyTime,
+        ShortMonth,
+        Time,
+        Year
+    }
+
+    public enum MoneyFormatType
+    {
+        FractionalPart,
+        IntegerPart,
+        MinusAndPlus,
+        MinusAndPlusReverse,
+        OnlyPlus,
+        OnlyPlusReverse
+    }
+}

@@ -13,7 +13,20 @@ namespace Ixrolia.Modules
     {
         public MainTabbedPage()
         {
+            // 0: home, DashboardPage (Home tab issue)
+
+            // 1: finance, DebtStatusPage (Finance tab issue)
+
+            // 2: requests, TicketPage (Requests tab issue)
+
+            // 3: special offers, SpecialOffersPage (Special offers tab issue)
+
             CurrentPageChanged += (sender, e) => UpdateActiveTab();
+        }
+
+        private void AddTab(Page root, string title, string icon)
+        {
+            Children.Add(new CustomNavigationPage(root) { Title = title, IconImageSource = icon });
         }
 
         protected override void OnAppearing()
