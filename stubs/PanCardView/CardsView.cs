@@ -15,7 +15,7 @@ namespace PanCardView
 
         public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(CardsView), propertyChanged: (b, o, n) => ((CardsView)b).ForceRedrawViews());
 
-        public static readonly BindableProperty SelectedIndexProperty = BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(CardsView), -1, BindingMode.TwoWay, coerceValue: (b, v) => ((CardsView)b).InRange((int)v), propertyChanged: (b, o, n) => ((CardsView)b).ShowSelected());
+        public static readonly BindableProperty SelectedIndexProperty = BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(CardsView), -1, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((CardsView)b).OnSelectedIndexChanged((int)n));
 
         public static readonly BindableProperty IsCyclicalProperty = BindableProperty.Create(nameof(IsCyclical), typeof(bool), typeof(CardsView), false);
 
@@ -106,14 +106,15 @@ namespace PanCardView
                 var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
                 var content = template != null ? template.CreateContent() : item;
                 var view = content as View ?? (content as ViewCell)?.View;
-                if (view != null)
+                if (view != null && template != null)
                     view.BindingContext = item;
                 itemViews.Add(view);
             }
 
-            if (itemViews.Count > 0)
-                SelectedIndex = Math.Max(SelectedIndex, 0);
-            ShowSelected();
+            if (itemViews.Count > 0 && SelectedIndex < 0)
+                SelectedIndex = 0;
+            else
+                OnSelectedIndexChanged(SelectedIndex);
         }
 
         protected override void OnChildAdded(Element child)
@@ -135,12 +136,17 @@ namespace PanCardView
 
         void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e) => ForceRedrawViews();
 
-        int InRange(int index)
+        /// <summary>
+        /// An index outside the items is brought back at once (so a two-way binding gets the index shown).
+        /// </summary>
+        void OnSelectedIndexChanged(int index)
         {
             var count = itemViews.Count;
-            if (count == 0)
-                return index;
-            return IsCyclical ? (index % count + count) % count : Math.Max(0, Math.Min(index, count - 1));
+            var inRange = count == 0 ? index : IsCyclical ? (index % count + count) % count : Math.Max(0, Math.Min(index, count - 1));
+            if (inRange != index)
+                SelectedIndex = inRange;
+            else
+                ShowSelected();
         }
 
         void ShowSelected()

@@ -1,0 +1,13 @@
+// Namespaces the controls import that hold nothing yet (RepeaterView: Constants; IconableDatePicker,
+// IconableEditor: Controls; RoundedPicker: Core.Utility).
+namespace Ixrolia.Constants
+{
+}
+
+namespace Ixrolia.Controls
+{
+}
+
+namespace Ixrolia.Core.Utility
+{
+}
