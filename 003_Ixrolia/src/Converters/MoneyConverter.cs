@@ -8,9 +8,9 @@ namespace Ixrolia.Converters
 {
     /// <summary>
     /// An amount with two decimals in the app's language. The MoneyFormatType parameter picks the
-    /// part (IntegerPart "1.250", FractionalPart ",50") or the sign: MinusAndPlus signs both ways,
-    /// OnlyPlus drops the minus and marks amounts above zero with a plus; the Reverse forms read
-    /// the amount the other way round (a debt as a plus).
+    /// part (IntegerPart "1.250", FractionalPart "50": the caller puts the separator between them)
+    /// or the sign: MinusAndPlus signs both ways, OnlyPlus drops the minus and marks amounts above
+    /// zero with a plus; the Reverse forms read the amount the other way round (a debt as a plus).
     /// </summary>
     public class MoneyConverter : IValueConverter
     {
@@ -32,7 +32,7 @@ namespace Ixrolia.Converters
             return format switch
             {
                 MoneyFormatType.IntegerPart => text.Substring(0, text.LastIndexOf(separator, StringComparison.Ordinal)),
-                MoneyFormatType.FractionalPart => text.Substring(text.LastIndexOf(separator, StringComparison.Ordinal)),
+                MoneyFormatType.FractionalPart => text.Substring(text.LastIndexOf(separator, StringComparison.Ordinal) + separator.Length),
                 MoneyFormatType.MinusAndPlus or MoneyFormatType.MinusAndPlusReverse => (amount > 0 ? "+" : amount < 0 ? "-" : string.Empty) + text,
                 MoneyFormatType.OnlyPlus or MoneyFormatType.OnlyPlusReverse => (amount > 0 ? "+" : string.Empty) + text,
                 _ => (amount < 0 ? "-" : string.Empty) + text
