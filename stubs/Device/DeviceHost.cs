@@ -192,6 +192,18 @@ namespace Ixrolia.Device
             return activity;
         }
 
-        internal static string Describe(Page page) => "page: " + page.GetType().FullName + " \"" + page.Title + "\"";
+        /// <summary>The page with the tabbed pages it is shown in, outermost first (e.g. the main page's tab).</summary>
+        internal static string Describe(Page page)
+        {
+            var text = page.GetType().FullName + " \"" + page.Title + "\"";
+            for (var parent = page.Parent as Page; parent != null; parent = parent.Parent as Page)
+            {
+                if (parent is TabbedPage)
+                {
+                    text = parent.GetType().FullName + " > " + text;
+                }
+            }
+            return "page: " + text;
+        }
     }
 }

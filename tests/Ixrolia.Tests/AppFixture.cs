@@ -50,13 +50,21 @@ namespace Ixrolia.Tests
         public HttpClient Server { get; } = new HttpClient();
 
         /// <summary>
-        /// Waits until the app shows a page of type T and gives it.
+        /// Waits until the app shows a page of type T, or a page inside one (a tab of the main
+        /// page), and gives it.
         /// </summary>
         public T WaitForPage<T>(int seconds = 30) where T : Page
         {
-            Assert.True(Device.WaitFor(() => Device.CurrentPage is T, TimeSpan.FromSeconds(seconds)),
+            Assert.True(Device.WaitFor(() => Within<T>(Device.CurrentPage) != null, TimeSpan.FromSeconds(seconds)),
                 $"expected {typeof(T).Name}, the app shows {Device.CurrentPage?.GetType().Name}");
-            return (T)Device.CurrentPage;
+            return Within<T>(Device.CurrentPage);
+        }
+
+        static T Within<T>(Element page) where T : Page
+        {
+            while (page != null && !(page is T))
+                page = page.Parent;
+            return (T)page;
         }
 
         public void SetMaintenance(bool on)
