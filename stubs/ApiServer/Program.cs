@@ -38,7 +38,7 @@ ControlApi.Map(app);
 
 // Home tab
 
-// Finance tab
+FinanceApi.Map(app);
 
 // Site finances
 

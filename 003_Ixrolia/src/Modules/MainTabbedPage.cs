@@ -1,5 +1,7 @@
 using Ixrolia.CustomControls;
+using Ixrolia.Globalization;
 using Ixrolia.Interfaces;
+using Ixrolia.Modules.AccountSummary;
 using Xamarin.Forms;
 
 namespace Ixrolia.Modules
@@ -15,7 +17,7 @@ namespace Ixrolia.Modules
         {
             // 0: home, DashboardPage (Home tab issue)
 
-            // 1: finance, DebtStatusPage (Finance tab issue)
+            AddTab(new DebtStatusPage(), AppResources.Finance, "hesabim.png");
 
             // 2: requests, TicketPage (Requests tab issue)
 

@@ -1,9 +1,9 @@
+using System.Collections.Generic;
+using System.Linq;
 using Ixrolia.CustomControls;
 using Ixrolia.Entities;
 using Ixrolia.Globalization;
-using Ixrolia.Interface;
 using Ixrolia.Modules.AccountSummary.Models;
-using Ixrolia.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -82,6 +82,39 @@ namespace Ixrolia.Modules.AccountSummary.Templates
               defaultValue: default,
               defaultBindingMode: BindingMode.TwoWay
               );
+
+        public DebtStatusChart()
+        {
+            var months = new StackLayout { Orientation = StackOrientation.Horizontal };
+            BindableLayout.SetItemTemplate(months, CreateRemainingDebtTemplate());
+            Content = months;
+        }
+
+        public ChartDto ChartSource { get => (ChartDto)GetValue(ChartSourceProperty); set => SetValue(ChartSourceProperty, value); }
+        public string Currency { get => (string)GetValue(CurrencyProperty); set => SetValue(CurrencyProperty, value); }
+        public KeyValueDto SelectedFilter { get => (KeyValueDto)GetValue(SelectedFilterProperty); set => SetValue(SelectedFilterProperty, value); }
+        public decimal Balance { get => (decimal)GetValue(BalanceProperty); set => SetValue(BalanceProperty, value); }
+        public decimal Debt { get => (decimal)GetValue(DebtProperty); set => SetValue(DebtProperty, value); }
+        public decimal Paid { get => (decimal)GetValue(PaidProperty); set => SetValue(PaidProperty, value); }
+        public string ArrangeText { get => (string)GetValue(ArrangeTextProperty); set => SetValue(ArrangeTextProperty, value); }
+        public bool HasMonthFilter { get => (bool)GetValue(HasMonthFilterProperty); set => SetValue(HasMonthFilterProperty, value); }
+
+        /// <summary>
+        /// Takes the chart's totals, its first month filter and its months (a check mark on each
+        /// month without remaining debt).
+        /// </summary>
+        private static void ChartSourceChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            if (!(bindable is DebtStatusChart chart) || !(newValue is ChartDto source))
+                return;
+
+            chart.Debt = source.DebtTotal;
+            chart.Paid = source.PaidTotal;
+            chart.Balance = source.Balance;
+            chart.HasMonthFilter = source.ChartFilters?.Any() == true;
+            chart.SelectedFilter = source.ChartFilters?.FirstOrDefault();
+            BindableLayout.SetItemsSource(chart.Content, source.MonthSummaries ?? new List<CategoryAmountDto>());
+        }
 
         private DataTemplate CreateRemainingDebtTemplate()
         {
