@@ -96,6 +96,19 @@ namespace Ixrolia.Tests
         }
 
         [Fact]
+        public void TheStatementOfTheChosenRangeIsSentToTheUsersAddress()
+        {
+            var page = OpenAccountTransactions();
+            ChooseRange(page, new DateTime(2026, 11, 1), new DateTime(2026, 11, 30));
+            Assert.True(_app.Device.WaitFor(() => Shows(page, "November 2026 dues, card payment", "December 2026 dues"), TimeSpan.FromSeconds(10)));
+
+            _app.Device.Run(() => Ui.FindAll<IconableButton>(page).Single().Command.Execute(null));
+
+            Assert.True(_app.Device.WaitFor(() => Control().GetProperty("outbox").EnumerateArray().Any(m => m.GetProperty("to").GetString() == "resident@demo.test" &&
+                m.GetProperty("text").GetString() == "Account statement of A-1, 2026-11-01 - 2026-11-30: 2 transactions, balance 0.00 TRY"), TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
         public async Task PayOpensThePaymentPageOfTheDebt()
         {
             var page = OpenFinanceTab();
