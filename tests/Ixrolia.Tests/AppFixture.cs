@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Ixrolia.Device;
+using Ixrolia.Modules;
 using Xamarin.Forms;
 using Xunit;
 
@@ -65,6 +66,24 @@ namespace Ixrolia.Tests
             while (page != null && !(page is T))
                 page = page.Parent;
             return (T)page;
+        }
+
+        /// <summary>
+        /// Runs what restarts the app from its startup page and waits until the startup has shown
+        /// where it goes.
+        /// </summary>
+        public void Restart(Action restart)
+        {
+            // A startup still under way would not be replaced by another.
+            Assert.True(Device.WaitFor(() => !(Device.CurrentPage is AppStartupPage), TimeSpan.FromSeconds(30)));
+            var shownBefore = Device.Shown.Count;
+            Device.Run(restart);
+            Assert.True(Device.WaitFor(() =>
+            {
+                var shown = Device.Shown;
+                var startup = shown.Select((page, index) => (page, index)).LastOrDefault(x => x.index >= shownBefore && x.page is AppStartupPage);
+                return startup.page != null && startup.index < shown.Count - 1;
+            }, TimeSpan.FromSeconds(30)));
         }
 
         public void SetMaintenance(bool on)

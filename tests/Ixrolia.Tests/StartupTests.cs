@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using Ixrolia.Helper;
 using Ixrolia.Modules;
 using Ixrolia.Modules.Login;
@@ -80,12 +81,11 @@ namespace Ixrolia.Tests
             _app.WaitForPage<MainTabbedPage>();
             var refreshToken = _app.Device.Run(() => LoginProvider.GetRefreshToken());
 
-            _app.Device.Run(() =>
+            _app.Restart(() =>
             {
                 LoginProvider.ExpireAuthorizationToken();
                 NavigationManager.SetToMainPage(new AppStartupPage());
             });
-            _app.WaitForPage<AppStartupPage>();
 
             _app.WaitForPage<MainTabbedPage>();
             Assert.NotEqual(refreshToken, _app.Device.Run(() => LoginProvider.GetRefreshToken()));
@@ -136,12 +136,12 @@ namespace Ixrolia.Tests
             ServiceUnavailablePage page;
             try
             {
-                _app.Device.Run(() => NavigationManager.SetToMainPage(new AppStartupPage()));
+                _app.Restart(() => NavigationManager.SetToMainPage(new AppStartupPage()));
                 page = _app.WaitForPage<ServiceUnavailablePage>();
 
                 // Still under maintenance: the retry comes back to the same page.
-                _app.Device.Run(() => ((ServiceUnavailablePageViewModel)page.BindingContext).CheckApiCommand.Execute(null));
-                _app.WaitForPage<AppStartupPage>();
+                var retry = page;
+                _app.Restart(() => ((ServiceUnavailablePageViewModel)retry.BindingContext).CheckApiCommand.Execute(null));
                 page = _app.WaitForPage<ServiceUnavailablePage>();
             }
             finally
@@ -149,8 +149,9 @@ namespace Ixrolia.Tests
                 _app.SetMaintenance(false);
             }
 
-            _app.Device.Run(() => ((ServiceUnavailablePageViewModel)page.BindingContext).CheckApiCommand.Execute(null));
+            _app.Restart(() => ((ServiceUnavailablePageViewModel)page.BindingContext).CheckApiCommand.Execute(null));
             _app.WaitForPage<MainTabbedPage>();
         }
+
     }
 }

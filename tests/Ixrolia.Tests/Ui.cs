@@ -37,7 +37,7 @@ namespace Ixrolia.Tests
         /// </summary>
         public static void SignOut(AppFixture app)
         {
-            app.Device.Run(() =>
+            app.Restart(() =>
             {
                 LoginProvider.Logout(true).Wait();
                 NavigationManager.SetToMainPage(new AppStartupPage());

@@ -102,15 +102,15 @@ namespace Ixrolia.Modules
         }
 
         /// <summary>
-        /// Only while the startup is still what the app shows: a request that failed may already
-        /// have asked for the no-connection or maintenance page. Those requests are queued on the
-        /// main thread ahead of this one, so the check runs after them.
+        /// Only while this startup is still what the app shows: a request that failed may already
+        /// have asked for the no-connection, maintenance or a new startup page. Those requests are
+        /// queued on the main thread ahead of this one, so the check runs after them.
         /// </summary>
-        private static void ShowError(string detailText)
+        private void ShowError(string detailText)
         {
             Device.BeginInvokeOnMainThread(() =>
             {
-                if (Application.Current.MainPage is AppStartupPage)
+                if (Application.Current.MainPage is AppStartupPage page && page.BindingContext == this)
                     NavigationManager.SetToMainPage(new GlobalExceptionPage(detailText));
             });
         }
