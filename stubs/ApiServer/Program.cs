@@ -48,7 +48,7 @@ ControlApi.Map(app);
 
 // Surveys
 
-// Parcels and visitors
+ParcelsApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.parcels.json"));
 
 // Bookings
 

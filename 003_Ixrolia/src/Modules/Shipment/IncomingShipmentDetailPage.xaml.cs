@@ -1,3 +1,4 @@
+using Autofac;
 using Ixrolia.Converters;
 using Ixrolia.Core.View;
 using Ixrolia.CustomControls;
@@ -13,6 +14,14 @@ namespace Ixrolia.Modules.Shipment
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class IncomingShipmentDetailPage : BaseViewPage
     {
+        private IncomingShipmentDetailPage IncomingShipmentDetailPageRoot;
+
+        public IncomingShipmentDetailPage(string shipmentId)
+        {
+            InitViewModel<IncomingShipmentDetailViewModel>(new TypedParameter(typeof(string), shipmentId));
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Builds the page in code; the local Resources dictionary, set before any lookups, must
         /// hold StringEmptyToDashConverter or text bindings fail.
@@ -123,7 +132,7 @@ namespace Ixrolia.Modules.Shipment
                 CreateValueLabel(LayoutOptions.EndAndExpand, DateBinding("IncomingShipment.CreateDate", DateFormatType.CommaTime))));
             detailsLayout.Children.Add(CreateSeparator());
             detailsLayout.Children.Add(CreateDetailRow(AppResources.Recipient,
-                CreateValueLabel(LayoutOptions.EndAndExpand, DateBinding("IncomingShipment.ReceiverName", DateFormatType.LongTime))));
+                CreateValueLabel(LayoutOptions.EndAndExpand, TextBinding("IncomingShipment.ReceiverName"))));
             detailsLayout.Children.Add(CreateSeparator());
             detailsLayout.Children.Add(CreateDetailRow(AppResources.Status, statusLayout));
             detailsLayout.Children.Add(CreateSeparator());

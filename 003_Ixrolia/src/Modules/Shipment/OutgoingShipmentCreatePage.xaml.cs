@@ -4,10 +4,7 @@ using Ixrolia.Core.View;
 using Ixrolia.CustomControls;
 using Autofac;
 using Ixrolia.Entities;
-using Ixrolia.CustomControls.ObjectBinding.Extensions;
-using Ixrolia.Core.AppSettings;
 using Ixrolia.Globalization;
-using Ixrolia.Utilities;
 using Ixrolia.Styles;
 
 namespace Ixrolia.Modules.Shipment
