@@ -1,7 +1,5 @@
 using Autofac;
-using Ixrolia.Core.DI;
 using Ixrolia.Core.View;
-using Ixrolia.Modules.MiniProfile;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,8 +1,6 @@
 using MvvmHelpers;
-using Ixrolia.Core.Helper;
 using Ixrolia.Core.Service;
 using Ixrolia.Core.ViewModel;
-using Ixrolia.Modules.Home;
 using Ixrolia.Utility;
 using System;
 using System.Collections.Generic;
@@ -101,9 +99,9 @@ namespace Ixrolia.Modules.Reservation
                 HasFacility = result.Data == null || !result.Data.Any();
                 // A page shorter than TakeCount marks the end, so no further page is requested.
                 if (result.Data != null && result.Data.Count < TakeCount) EndOfPage = true;
-                // clear: true replaces rather than appends, so calling this again does not
+                // forceClear: true replaces rather than appends, so calling this again does not
                 // duplicate entries.
-                Facilities.AddRange(result.Data, clear: true);
+                Facilities.AddRange(result.Data, forceClear: true);
             }
         }
     }

@@ -1,6 +1,5 @@
 using Autofac;
 using Ixrolia.Core.View;
-using Ixrolia.Modules.Account;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
