@@ -50,7 +50,7 @@ ControlApi.Map(app);
 
 // Parcels and visitors
 
-// Bookings
+ReservationApi.Map(app);
 
 // Site board
 
