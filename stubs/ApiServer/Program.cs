@@ -50,7 +50,7 @@ FinanceApi.Map(app);
 
 ParcelsApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.parcels.json"));
 
-// Bookings
+ReservationApi.Map(app);
 
 // Site board
 
