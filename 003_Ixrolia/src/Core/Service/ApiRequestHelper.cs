@@ -85,7 +85,9 @@ namespace Ixrolia.Core.Service
             {
                 AddHeaders(request);
 
-                if (body != null)
+                if (body is IImagePost imagePost)
+                    request.Content = imagePost.ToMultipartFormDataContent();
+                else if (body != null)
                     request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
                 HttpResponseMessage response;

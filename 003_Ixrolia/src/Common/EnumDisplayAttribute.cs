@@ -1,0 +1,18 @@
+using System;
+
+namespace Ixrolia.Common
+{
+    /// <summary>
+    /// The text an enum member is shown with.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class EnumDisplayAttribute : Attribute
+    {
+        public EnumDisplayAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+}
