@@ -52,7 +52,7 @@ ControlApi.Map(app);
 
 // Bookings
 
-// Site board
+SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.siteboard.json"));
 
 // Ride sharing
 

@@ -150,6 +150,17 @@ namespace Ixrolia.Globalization
         internal static string Approved => LocalizationResourceManager.GetString("Approved");
         internal static string ApprovedContracts => LocalizationResourceManager.GetString("ApprovedContracts");
         internal static string AProblemDownloadingTheFile => LocalizationResourceManager.GetString("AProblemDownloadingTheFile");
+        internal static string Ayni_Sitede_Yasayan => LocalizationResourceManager.GetString("Ayni_Sitede_Yasayan");
+        internal static string Egitim_Konut_Arac => LocalizationResourceManager.GetString("Egitim_Konut_Arac");
+        internal static string Evde_Tuz => LocalizationResourceManager.GetString("Evde_Tuz");
+        internal static string Evinizin_ufak_ihtiyaclarini => LocalizationResourceManager.GetString("Evinizin_ufak_ihtiyaclarini");
+        internal static string Iletisime_Gec => LocalizationResourceManager.GetString("Iletisime_Gec");
+        internal static string Komsudan_Al_Sat => LocalizationResourceManager.GetString("Komsudan_Al_Sat");
+        internal static string OnboardingOptionPage_Ileri => LocalizationResourceManager.GetString("OnboardingOptionPage_Ileri");
+        internal static string satmak_veya => LocalizationResourceManager.GetString("satmak_veya");
+        internal static string Site_Icinde_Ilanini => LocalizationResourceManager.GetString("Site_Icinde_Ilanini");
+        internal static string Site_Panosu_Ne_Yapar => LocalizationResourceManager.GetString("Site_Panosu_Ne_Yapar");
+        internal static string Velledor_Site_Panosu_Sizinle => LocalizationResourceManager.GetString("Velledor_Site_Panosu_Sizinle");
         internal static string VelledorConciergeService => LocalizationResourceManager.GetString("VelledorConciergeService");
         /// <summary>
         /// Alias of a Locale-group text. This one comes from GetLocaleString, not GetString, so a
@@ -1082,6 +1093,9 @@ namespace Ixrolia.Globalization
         internal static string WriteYourMessage => LocalizationResourceManager.GetString("WriteYourMessage");
         internal static string WriteYourPassword => LocalizationResourceManager.GetString("WriteYourPassword");
         internal static string WriteYourRequest => LocalizationResourceManager.GetString("WriteYourRequest");
+        internal static string Yardim_Ve_Ilan => LocalizationResourceManager.GetString("Yardim_Ve_Ilan");
+        internal static string yardimlasmasini_saglar => LocalizationResourceManager.GetString("yardimlasmasini_saglar");
+        internal static string Yasadiginiz_Sitede_Daire => LocalizationResourceManager.GetString("Yasadiginiz_Sitede_Daire");
         internal static string Year => LocalizationResourceManager.GetString("Year");
         internal static string Yes => LocalizationResourceManager.GetString("Yes");
         internal static string YesIWouldLike => LocalizationResourceManager.GetString("YesIWouldLike");

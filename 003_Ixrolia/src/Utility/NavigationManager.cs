@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Ixrolia.CustomControls;
+using Ixrolia.Helper;
 using Ixrolia.Modules;
+using Ixrolia.Modules.Onboarding;
 using Ixrolia.Modules.SiteBoard;
 using Ixrolia.Modules.Unavailable;
 using Xamarin.Forms;
@@ -268,6 +270,13 @@ namespace Ixrolia.Utility
 
         public static async Task NavigateToMyBoard(int selectedTabIndex = 0)
         {
+            // The board's onboarding comes once, before the board; its last page opens the board.
+            if (!await CacheHelper.GetAsync<bool>(CacheKeys.IsOnboardingShowed))
+            {
+                PushModalToRoot(new CustomNavigationPage(new SiteBoardOnboardingPage()));
+                return;
+            }
+
             var isFirstInit = false;
 
             // Push a new board modal when the top modal is not a tabbed page showing a navigation

@@ -1,7 +1,5 @@
 using Autofac;
 using Autofac.Core;
-using Ixrolia.Core.DI;
-using Ixrolia.Core.Extensions;
 using Ixrolia.Core.View;
 using Xamarin.Forms.Xaml;
 
@@ -16,7 +14,7 @@ namespace Ixrolia.Modules.Help
             // unambiguous; a second string or bool constructor parameter would receive the same
             // value.
             this.InitViewModel<HelpDetailPageViewModel>(
-                more: new Parameter[]{
+                parameters: new Parameter[]{
                     new TypedParameter(typeof(string), externalId),
                     new TypedParameter(typeof(bool), hasBottomButtonLayout),
                 }

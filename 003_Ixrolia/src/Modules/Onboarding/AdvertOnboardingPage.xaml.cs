@@ -9,12 +9,7 @@ using Ixrolia.Utility;
 using Ixrolia.Core.View;
 using Ixrolia.Core.ViewModel;
 using Ixrolia.Globalization;
-using Ixrolia.Core.Entity;
 using Ixrolia.Core.Service;
-using Ixrolia.Modules.BoardMessage;
-using Ixrolia.Modules.Messaging;
-using Ixrolia.Modules.MyHome;
-using Ixrolia.Modules.IxroliaRealtor;
 
 namespace Ixrolia.Modules.Onboarding
 {

@@ -5,8 +5,6 @@ using Ixrolia.Core.View;
 using Ixrolia.Utility;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
-using Ixrolia.Modules.Messaging;
-using Ixrolia.Modules.BoardMessage;
 
 namespace Ixrolia.Modules.Onboarding
 {

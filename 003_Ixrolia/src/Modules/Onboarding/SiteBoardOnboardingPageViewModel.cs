@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Xamarin.Forms;
 using System;
 using Ixrolia.Helper;
-using Ixrolia.Services;
 using Ixrolia.Utility;
 using Ixrolia.Globalization;
 namespace Ixrolia.Modules.Onboarding
