@@ -52,7 +52,7 @@ ParcelsApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory
 
 ReservationApi.Map(app);
 
-// Site board
+SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.siteboard.json"));
 
 // Ride sharing
 
