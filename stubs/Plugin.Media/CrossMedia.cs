@@ -1,0 +1,44 @@
+// Stand-in for Plugin.Media's CrossMedia: the device stand-in has no camera and no photo library, so a photo is never taken or picked (as when the user cancels).
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Plugin.Media.Abstractions;
+
+namespace Plugin.Media
+{
+    public static class CrossMedia
+    {
+        public static IMedia Current { get; } = new Media();
+
+        class Media : IMedia
+        {
+            public Task<bool> Initialize() => Task.FromResult(true);
+
+            public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options) => Task.FromResult<MediaFile>(null);
+
+            public Task<List<MediaFile>> PickPhotosAsync(PickMediaOptions options = null, MultiPickerOptions pickerOptions = null) => Task.FromResult(new List<MediaFile>());
+        }
+    }
+}
+
+namespace Plugin.Media.Abstractions
+{
+    public interface IMedia
+    {
+        Task<bool> Initialize();
+        Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options);
+        Task<List<MediaFile>> PickPhotosAsync(PickMediaOptions options = null, MultiPickerOptions pickerOptions = null);
+    }
+
+    public class StoreCameraMediaOptions
+    {
+    }
+
+    public class PickMediaOptions
+    {
+    }
+
+    public class MultiPickerOptions
+    {
+        public int MaximumImagesCount { get; set; }
+    }
+}
