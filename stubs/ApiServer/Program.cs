@@ -47,6 +47,7 @@ ControlApi.Map(app);
 // Special offers tab
 
 // Surveys
+SurveyApi.Map(app.MapGroup("/mobileapi"), SurveyState.Load(Path.Combine(AppContext.BaseDirectory, "seed.survey.json")));
 
 // Parcels and visitors
 

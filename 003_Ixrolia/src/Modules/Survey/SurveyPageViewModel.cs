@@ -4,8 +4,6 @@ using Xamarin.Forms.Internals;
 using Ixrolia.Modules;
 using System.Windows.Input;
 using Xamarin.Forms;
-using Ixrolia.Core.Services;
-using Ixrolia.Helpers;
 
 namespace Ixrolia.Modules.Survey
 {
