@@ -47,6 +47,7 @@ FinanceApi.Map(app);
 // Special offers tab
 
 // Surveys
+SurveyApi.Map(app.MapGroup("/mobileapi"), SurveyState.Load(Path.Combine(AppContext.BaseDirectory, "seed.survey.json")));
 
 ParcelsApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.parcels.json"));
 
