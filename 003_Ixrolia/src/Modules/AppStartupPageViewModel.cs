@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Ixrolia.CustomControls;
 using Ixrolia.Entities;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
 using Ixrolia.Modules.Login;
+using Ixrolia.Modules.Register;
 using Ixrolia.Styles.BaseStyle;
 using Ixrolia.Utility;
 using Xamarin.Forms;
@@ -14,7 +16,8 @@ namespace Ixrolia.Modules
     /// <summary>
     /// The startup screen decides where the app goes: it loads the app's texts, then without a
     /// session shows the sign-in page; with one it loads the user and the sites, keeps the current
-    /// site (the chosen one, else the last one, else the first) and shows the main page. A failure
+    /// site (the chosen one, else the last one, else the first) and shows the main page; a user
+    /// without a site in force sees their properties instead. A failure
     /// shows GlobalExceptionPage, unless the request already showed where the app is (no
     /// connection, maintenance).
     /// </summary>
@@ -68,6 +71,12 @@ namespace Ixrolia.Modules
                 User = User ?? await LoginProvider.GetUserAsync();
 
                 var sites = await _loginService.GetSites(State.Active, UserProfileType.All, forceRefresh: true);
+                if (sites.Success && sites.Data?.Any() == false)
+                {
+                    NavigationManager.SetToMainPage(new CustomNavigationPage(new RegisterMatchedSitePage(true)));
+                    return;
+                }
+
                 if (!sites.Success || sites.Data == null || !sites.Data.Any())
                 {
                     ShowError(AppResources.Locale.ProblemFetchingSites);

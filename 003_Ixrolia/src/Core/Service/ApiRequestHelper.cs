@@ -10,6 +10,7 @@ using Ixrolia.Entities;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
 using Ixrolia.Modules;
+using Ixrolia.Modules.DeveloperOptions;
 using Ixrolia.Modules.Unavailable;
 using Ixrolia.Utility;
 using Newtonsoft.Json;
@@ -85,10 +86,12 @@ namespace Ixrolia.Core.Service
             {
                 AddHeaders(request);
 
+                // A body that is already content (a multipart form) goes as it is.
                 if (body != null)
-                    request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+                    request.Content = body as HttpContent ?? new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
                 HttpResponseMessage response;
+                var startedAt = DateTime.Now;
                 try
                 {
                     response = await Client.SendAsync(request);
@@ -100,7 +103,11 @@ namespace Ixrolia.Core.Service
                 }
 
                 using (response)
-                    return (response.StatusCode, response.Content == null ? null : await response.Content.ReadAsStringAsync());
+                {
+                    var content = response.Content == null ? null : await response.Content.ReadAsStringAsync();
+                    PerformanceProfiler.LogRequest(request, response.StatusCode, content, DateTime.Now - startedAt);
+                    return (response.StatusCode, content);
+                }
             }
         }
 

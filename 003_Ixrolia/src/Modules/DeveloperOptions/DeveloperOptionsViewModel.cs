@@ -51,7 +51,7 @@ namespace Ixrolia.Modules.DeveloperOptions
             Service = service;
             LoginService = loginService;
             
-            ApplicationVersion = "1190";
+            ApplicationVersion = App.ResourceManager.GetApplicationVersion();
             SiteId = LoginProvider.GetCurrentSiteId();
             ProfileId = LoginProvider.GetCurrentProfileId();
 
@@ -187,6 +187,11 @@ namespace Ixrolia.Modules.DeveloperOptions
             get => _canImpersonate;
             set => SetProperty(ref _canImpersonate, value);
         }
+
+        /// <summary>
+        /// Cleared when the page closes.
+        /// </summary>
+        public bool IsDeveloperOptionsOpen { get; set; } = true;
 
         public ICommand CloseCommand { get; set; }
         public ICommand ShowChangeEnvironmentPopupCommand { get; set; }
@@ -354,7 +359,7 @@ namespace Ixrolia.Modules.DeveloperOptions
                         await LoginProvider.Logout(true);
                         await LoginProvider.SetToken(result.Data);
                         // A full restart lets the app reload everything as the impersonated user.
-                        NavigationManager.SetToMainPage(new AppStartupPage(isImpersonatedUser: true));
+                        NavigationManager.SetToMainPage(new AppStartupPage(isFirstLogin: true));
                     }
                 }
             }

@@ -1,5 +1,3 @@
-using Ixrolia.Modules.Verification.Enum;
-
 namespace Ixrolia.Modules.Verification.Models
 {
     /// <summary>
