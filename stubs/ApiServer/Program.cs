@@ -58,7 +58,7 @@ ControlApi.Map(app);
 
 // Messages and feedback
 
-// Account
+AccountModuleApi.Map(app);
 
 // QR pass, reports and the site's page
 
