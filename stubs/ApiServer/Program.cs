@@ -59,7 +59,7 @@ SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirecto
 
 // Messages and feedback
 
-// Account
+AccountModuleApi.Map(app);
 
 // QR pass, reports and the site's page
 
