@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Ixrolia.CustomControls;
 using Ixrolia.Helper;
@@ -9,6 +10,7 @@ using Ixrolia.Modules.Onboarding;
 using Ixrolia.Modules.SiteBoard;
 using Ixrolia.Modules.SiteBoard.Models;
 using Ixrolia.Utility;
+using Syncfusion.SfNumericTextBox.XForms;
 using Xamarin.Forms;
 using Xunit;
 
@@ -71,19 +73,68 @@ namespace Ixrolia.Tests
         }
 
         [Fact]
-        public void AHelpRequestWithoutTitleGetsTheAppsCheckAndACompleteOneIsShownUnpublishedAndRepublished()
+        public void AnAdWithoutTitleGetsTheAppsCheckAndACompleteOneIsPreviewedAndPublished()
+        {
+            var pictures = Path.Combine(_app.DeviceDirectory, "Pictures");
+            Directory.CreateDirectory(pictures);
+            File.WriteAllBytes(Path.Combine(pictures, "lamp.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            try
+            {
+                OpenBoard();
+                NewPost(BoardPostType.Ad);
+                var form = _app.WaitForPage<AdCreatePage>();
+                _app.Device.Run(() =>
+                {
+                    Ui.FindAll<IconableButton>(form).Last().Command.Execute(null);
+                    Assert.Equal("This field is required", Ui.FindAll<IconableEntry>(form).First().ErrorMessage);
+                });
+                Assert.Same(form, _app.Device.CurrentPage);
+
+                Assert.True(_app.Device.WaitFor(() => Ui.FindAll<IconablePicker>(form).All(x => x.ItemsSource != null), Wait));
+                _app.Device.Run(() =>
+                {
+                    var entries = Ui.FindAll<IconableEntry>(form).ToList();
+                    Type(entries[0], "Desk lamp");
+                    Type(entries[1], "Deniz Yılmaz");
+                    Type(entries[2], "5551234567");
+                    Type(Ui.FindAll<IconableEditor>(form).Single(), "Brass, with a bulb.");
+                    foreach (var picker in Ui.FindAll<IconablePicker>(form))
+                        picker.OnItemSelected(picker.ItemsSource.Cast<Entities.KeyValueDto>().First());
+                    Ui.FindAll<SfNumericTextBox>(form).Single().Value = 250m;
+                    Ui.FindAll<RadioCheckbox>(form).Skip(2).ToList().ForEach(Tap);
+                    Ui.FindAll<GalleryControl>(form).Single().TakePhotoCommand.Execute(null);
+                });
+                TapSheetItem(form, x => x is Styles.Utility.DialogSource { Text1: "SelectFromGallery" });
+                Assert.True(_app.Device.WaitFor(() => ((AdCreatePageViewModel)form.BindingContext).Ad.Images.Count == 1, Wait));
+
+                _app.Device.Run(() => Ui.FindAll<IconableButton>(form).Last().Command.Execute(null));
+                var preview = _app.WaitForPage<AdPreviewPage>();
+                var texts = _app.Device.Run(() => Ui.FindAll<Label>(preview).Select(x => x.Text).ToList());
+                Assert.Contains("Desk lamp", texts);
+                Assert.Contains("Brass, with a bulb.", texts);
+                Assert.Contains("Electronics", texts);
+                Assert.Contains(texts, x => x != null && x.StartsWith("250") && x.EndsWith(" TRY"));
+
+                Press(preview, "Publish");
+                Assert.True(_app.Device.WaitFor(() => Titles(1).Contains("Desk lamp"), Wait));
+                Assert.True(_app.Device.WaitFor(() => Titles(0).Contains("Desk lamp"), Wait));
+                Assert.StartsWith(_app.ApiUrl, Board(0).Posts.First(x => x.Title == "Desk lamp").Image.Url);
+            }
+            finally
+            {
+                Close();
+                Directory.Delete(pictures, true);
+            }
+        }
+
+        [Fact]
+        public void AHelpRequestIsCreatedShownUnpublishedAndRepublished()
         {
             try
             {
                 OpenBoard();
                 NewPost(BoardPostType.Help);
                 var form = _app.WaitForPage<HelpCreatePage>();
-                _app.Device.Run(() =>
-                {
-                    ((HelpCreatePageViewModel)form.BindingContext).SaveCommand.Execute(null);
-                    Assert.Equal("This field is required", Ui.FindAll<IconableEntry>(form).First().ErrorMessage);
-                });
-                Assert.Same(form, _app.Device.CurrentPage);
                 _app.Device.Run(() =>
                 {
                     Type(Ui.FindAll<IconableEntry>(form).First(), "Jump start");

@@ -15,3 +15,11 @@ namespace Ixrolia.Core.Utility
 namespace Ixrolia.Common
 {
 }
+
+namespace Ixrolia.Controllers
+{
+}
+
+namespace Ixrolia.CustomControls.ContentViewClasses
+{
+}

@@ -54,10 +54,6 @@ namespace Ixrolia.Modules.Ad
         /// Messaging the ad's owner comes with the board's messages.
         /// </summary>
         public ICommand SendMessageCommand { get; set; }
-        /// <summary>
-        /// Opens the ad's form (AdCreatePage(id)) once that page, with the address search it
-        /// opens, is built.
-        /// </summary>
         public ICommand UpdateCommand { get; set; }
         public ICommand ImagePreviewCommand { get; set; }
 
@@ -92,6 +88,7 @@ namespace Ixrolia.Modules.Ad
             RePublishCommand = new CustomCommand(async () => await LoadPartialData(true, RePublish));
             ShowRemoveReasonPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowRemoveReasonPopup));
             ShowReportPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowReportPopup));
+            UpdateCommand = new CustomCommand(async () => await NavigationManager.NavigateTo(new AdCreatePage(_id)));
             ImagePreviewCommand = new CustomCommand(image =>
             {
                 if (image is ImageDto selected)

@@ -115,9 +115,10 @@ namespace Ixrolia.Modules.SiteBoard
             if (postTypes.Success)
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() => DialogManager.ShowBottomSheet(postTypes.Data, AppResources.AddNewPost, nameof(PostTypeDto.Value), null, async item =>
                 {
-                    // An ad's form (AdCreatePage) joins once the address search it opens is built.
                     if (item is PostTypeDto { Id: BoardPostType.Help })
                         await NavigationManager.NavigateTo(new HelpCreatePage());
+                    else if (item is PostTypeDto { Id: BoardPostType.Ad })
+                        await NavigationManager.NavigateTo(new AdCreatePage());
                 }));
         }
     }
