@@ -185,19 +185,21 @@ namespace Ixrolia.Utility
 
         public static void SetToMainPage(Page targetPage)
         {
-            // While the service-unavailable page is shown, only an AppStartupPage may replace it.
-            if (IsServiceUnavailable() && targetPage?.GetType() != typeof(AppStartupPage)) return;
-            // The page is swapped only when the target's type differs from what is shown, so
-            // setting a page of the same type leaves the screen as it is.
-            if (Application.Current.MainPage == null
-                || Application.Current.MainPage is CustomNavigationPage navigationPage && navigationPage.CurrentPage.GetType() != targetPage.GetType()
-                || Application.Current.MainPage.GetType() != targetPage.GetType())
+            // Checked when the swap runs, against the page shown then, so a swap queued before
+            // this one counts (a page that decides where to go before it is shown).
+            Device.BeginInvokeOnMainThread(() =>
             {
-                Device.BeginInvokeOnMainThread(() =>
+                // While the service-unavailable page is shown, only an AppStartupPage may replace it.
+                if (IsServiceUnavailable() && targetPage?.GetType() != typeof(AppStartupPage)) return;
+                // The page is swapped only when the target's type differs from what is shown, so
+                // setting a page of the same type leaves the screen as it is.
+                if (Application.Current.MainPage == null
+                    || Application.Current.MainPage is CustomNavigationPage navigationPage && navigationPage.CurrentPage.GetType() != targetPage.GetType()
+                    || Application.Current.MainPage.GetType() != targetPage.GetType())
                 {
                     Application.Current.MainPage = targetPage;
-                });
-            }
+                }
+            });
         }
         
         public static void PopModal()
