@@ -44,7 +44,7 @@ ControlApi.Map(app);
 
 // Requests tab
 
-// Special offers tab
+SpecialOffersApi.Map(app.MapGroup("/mobileapi"));
 
 // Surveys
 
