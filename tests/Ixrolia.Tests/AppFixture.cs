@@ -50,13 +50,22 @@ namespace Ixrolia.Tests
         public HttpClient Server { get; } = new HttpClient();
 
         /// <summary>
-        /// Waits until the app shows a page of type T and gives it.
+        /// Waits until the app shows a page of type T, itself or as the page holding the one shown
+        /// (the main page around its tab), and gives it.
         /// </summary>
         public T WaitForPage<T>(int seconds = 30) where T : Page
         {
-            Assert.True(Device.WaitFor(() => Device.CurrentPage is T, TimeSpan.FromSeconds(seconds)),
+            T Shown()
+            {
+                for (Element page = Device.CurrentPage; page != null; page = page.Parent)
+                    if (page is T match)
+                        return match;
+                return null;
+            }
+
+            Assert.True(Device.WaitFor(() => Shown() != null, TimeSpan.FromSeconds(seconds)),
                 $"expected {typeof(T).Name}, the app shows {Device.CurrentPage?.GetType().Name}");
-            return (T)Device.CurrentPage;
+            return Shown();
         }
 
         public void SetMaintenance(bool on)

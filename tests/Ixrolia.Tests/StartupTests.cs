@@ -59,6 +59,8 @@ namespace Ixrolia.Tests
         {
             Ui.SignIn(_app, Email, Password);
             _app.WaitForPage<MainTabbedPage>();
+            // The main page shows its first tab's page, if it has tabs.
+            var shown = _app.Device.CurrentPage.GetType();
 
             var device = Process.Start(new ProcessStartInfo("dotnet", "Ixrolia.Device.dll --exit-after 8")
             {
@@ -69,7 +71,7 @@ namespace Ixrolia.Tests
             var output = device.StandardOutput.ReadToEnd();
             device.WaitForExit();
 
-            Assert.Contains("page: Ixrolia.Modules.MainTabbedPage", output);
+            Assert.Contains("page: " + shown.FullName, output);
             Assert.DoesNotContain("LoginPage", output);
         }
 

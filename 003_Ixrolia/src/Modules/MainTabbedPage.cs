@@ -19,7 +19,7 @@ namespace Ixrolia.Modules
 
             // 2: requests, TicketPage (Requests tab issue)
 
-            // 3: special offers, SpecialOffersPage (Special offers tab issue)
+            AddTab(new SpecialOffers.SpecialOffersPage(), Globalization.AppResources.SpecialForYou, "sizeozel.png");
 
             CurrentPageChanged += (sender, e) => UpdateActiveTab();
         }

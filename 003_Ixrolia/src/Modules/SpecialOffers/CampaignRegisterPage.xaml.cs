@@ -1,3 +1,4 @@
+using Autofac;
 using Ixrolia.Core.View;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -7,5 +8,10 @@ namespace Ixrolia.Modules.SpecialOffers
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CampaignRegisterPage : BaseViewPage
     {
+        public CampaignRegisterPage(string campaignExternalId)
+        {
+            InitViewModel<CampaignRegisterPageViewModel>(new TypedParameter(typeof(string), campaignExternalId));
+            InitializeComponent();
+        }
     }
 }

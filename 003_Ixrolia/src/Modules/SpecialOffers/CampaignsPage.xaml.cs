@@ -20,7 +20,7 @@ namespace Ixrolia.Modules.SpecialOffers
             // would receive the same value.
             InitViewModel<CampaignsPageViewModel>(new TypedParameter(typeof(CampaignType), type), new TypedParameter(typeof(bool), onlyApplied));
             
-            HasNavigationBarShadow = type != CampaignType.Yeni;
+            HasNavigationBarShadow = type != CampaignType.Campaign;
 
             InitializeComponent();
         }

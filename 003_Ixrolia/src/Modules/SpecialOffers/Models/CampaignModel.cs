@@ -1,5 +1,3 @@
-using System.Text.Json.Serialization;
-
 namespace Ixrolia.Modules.SpecialOffers.Models
 {
     public enum CampaignStatus
