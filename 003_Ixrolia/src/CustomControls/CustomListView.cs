@@ -81,7 +81,7 @@ namespace Ixrolia.CustomControls
 
         public CustomListView() { }
 
-        public CustomListView(ListViewCachingStrategy strategy = ListViewCachingStrategy.RecycleElement) : base(strategy)
+        public CustomListView([Parameter("CachingStrategy")] ListViewCachingStrategy strategy = ListViewCachingStrategy.RecycleElement) : base(strategy)
         {
             ItemTapped += CustomListView_ItemTapped;
             ItemAppearing += CustomListView_ItemAppearing;
@@ -208,5 +208,20 @@ namespace Ixrolia.CustomControls
                 });
             }
         }
+    }
+}
+
+namespace Xamarin.Forms
+{
+    /// <summary>
+    /// Xamarin.Forms' own attribute is internal; XamlC matches it by name, so this one lets XAML
+    /// hand CachingStrategy to CustomListView's constructor as it does to ListView's.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Parameter)]
+    internal sealed class ParameterAttribute : System.Attribute
+    {
+        public ParameterAttribute(string name) => Name = name;
+
+        public string Name { get; }
     }
 }
