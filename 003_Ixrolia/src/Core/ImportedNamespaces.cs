@@ -1,5 +1,5 @@
 // Namespaces the controls import that hold nothing yet (RepeaterView: Constants; IconableDatePicker,
-// IconableEditor: Controls; RoundedPicker: Core.Utility).
+// IconableEditor: Controls; RoundedPicker: Core.Utility; ICameraManager: Common).
 namespace Ixrolia.Constants
 {
 }
@@ -9,5 +9,9 @@ namespace Ixrolia.Controls
 }
 
 namespace Ixrolia.Core.Utility
+{
+}
+
+namespace Ixrolia.Common
 {
 }

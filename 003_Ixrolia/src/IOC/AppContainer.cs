@@ -18,6 +18,7 @@ namespace Ixrolia.IOC
 
             builder.RegisterType<LocalizationResourceManager>().As<ILocalizationResourceManager>().SingleInstance();
             builder.RegisterType<PolicyManager>().As<IPolicyManager>().SingleInstance();
+            builder.RegisterType<CameraManager>().As<ICameraManager>();
 
             // Services: each as the interfaces it implements.
             builder.RegisterAssemblyTypes(typeof(AppContainer).Assembly)
