@@ -42,7 +42,7 @@ ControlApi.Map(app);
 
 // Site finances
 
-// Requests tab
+TicketApi.Map(app);
 
 // Special offers tab
 

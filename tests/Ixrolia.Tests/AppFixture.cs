@@ -50,13 +50,23 @@ namespace Ixrolia.Tests
         public HttpClient Server { get; } = new HttpClient();
 
         /// <summary>
-        /// Waits until the app shows a page of type T and gives it.
+        /// Waits until the app shows a page of type T, itself or as the tabbed or navigation page
+        /// around the page shown, and gives it.
         /// </summary>
         public T WaitForPage<T>(int seconds = 30) where T : Page
         {
-            Assert.True(Device.WaitFor(() => Device.CurrentPage is T, TimeSpan.FromSeconds(seconds)),
+            T page = null;
+            Assert.True(Device.WaitFor(() => (page = Shown<T>()) != null, TimeSpan.FromSeconds(seconds)),
                 $"expected {typeof(T).Name}, the app shows {Device.CurrentPage?.GetType().Name}");
-            return (T)Device.CurrentPage;
+            return page;
+        }
+
+        private T Shown<T>() where T : Page
+        {
+            for (Element element = Device.CurrentPage; element != null; element = element.Parent)
+                if (element is T page)
+                    return page;
+            return null;
         }
 
         public void SetMaintenance(bool on)

@@ -69,7 +69,7 @@ namespace Ixrolia.Tests
             var output = device.StandardOutput.ReadToEnd();
             device.WaitForExit();
 
-            Assert.Contains("page: Ixrolia.Modules.MainTabbedPage", output);
+            Assert.Contains("page: Ixrolia.Modules.Ticket.TicketPage", output);
             Assert.DoesNotContain("LoginPage", output);
         }
 

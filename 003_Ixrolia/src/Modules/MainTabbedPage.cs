@@ -1,5 +1,7 @@
 using Ixrolia.CustomControls;
+using Ixrolia.Globalization;
 using Ixrolia.Interfaces;
+using Ixrolia.Modules.Ticket;
 using Xamarin.Forms;
 
 namespace Ixrolia.Modules
@@ -17,7 +19,7 @@ namespace Ixrolia.Modules
 
             // 1: finance, DebtStatusPage (Finance tab issue)
 
-            // 2: requests, TicketPage (Requests tab issue)
+            AddTab(new TicketPage(), AppResources.Requests, "istakibi.png");
 
             // 3: special offers, SpecialOffersPage (Special offers tab issue)
 

@@ -12,7 +12,8 @@ namespace Ixrolia.Modules.Ticket
 
         public TicketDetailPage()
         {
-
+            // Builds the compiled XAML tree; named elements stay null until this runs.
+            InitializeComponent();
         }
 
         public TicketDetailPage(string ticketId)

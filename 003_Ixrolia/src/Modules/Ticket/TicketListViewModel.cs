@@ -117,7 +117,7 @@ namespace Ixrolia.Modules.Ticket
                 // The whole accumulated list is regrouped on every load rather than only the new
                 // page, so a day split across two pages ends up in one group. Groups are keyed by
                 // creation day as text, for example "05.03.2024", and ordered newest first.
-                Tickets.ToGroupedListAndClear(GroupedTickets, order => order.CreatedAt, group => group.CreatedAt.ToString("dd.MM.yyyy"), descending: true);
+                Tickets.ToGroupedListAndClear(GroupedTickets, order => order.CreatedAt, group => group.CreatedAt.ToString("dd.MM.yyyy"), isOrderByDesc: true);
             }
         }
 

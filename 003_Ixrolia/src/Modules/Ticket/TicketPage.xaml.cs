@@ -1,11 +1,7 @@
-using Ixrolia.Models;
-using Ixrolia.Modules.Announcement;
 using Ixrolia.Modules.Ticket.Models;
 using Ixrolia.Globalization;
 using Ixrolia.Interfaces;
 using Xamarin.Essentials;
-using Ixrolia.Management.Services;
-using Ixrolia.Helpers;
 
 using Ixrolia.Behaviors;
 using Xamarin.Forms;

@@ -1,15 +1,14 @@
 using Ixrolia.Core.View;
-using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Ixrolia.Modules.Ticket
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class TicketDetailPage : BaseViewPage
+    public partial class TicketCreatePage : BaseViewPage
     {
-        public TicketDetailPage()
+        public TicketCreatePage()
         {
-            // Builds the compiled XAML tree; named elements stay null until this runs.
+            InitViewModel<TicketCreatePageViewModel>();
             InitializeComponent();
         }
     }
