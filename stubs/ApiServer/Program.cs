@@ -42,7 +42,7 @@ FinanceApi.Map(app);
 
 // Site finances
 
-// Requests tab
+TicketApi.Map(app);
 
 SpecialOffersApi.Map(app.MapGroup("/mobileapi"));
 

@@ -2,6 +2,8 @@ using Ixrolia.CustomControls;
 using Ixrolia.Globalization;
 using Ixrolia.Interfaces;
 using Ixrolia.Modules.AccountSummary;
+using Ixrolia.Modules.SpecialOffers;
+using Ixrolia.Modules.Ticket;
 using Xamarin.Forms;
 
 namespace Ixrolia.Modules
@@ -19,9 +21,9 @@ namespace Ixrolia.Modules
 
             AddTab(new DebtStatusPage(), AppResources.Finance, "hesabim.png");
 
-            // 2: requests, TicketPage (Requests tab issue)
+            AddTab(new TicketPage(), AppResources.Requests, "istakibi.png");
 
-            AddTab(new SpecialOffers.SpecialOffersPage(), Globalization.AppResources.SpecialForYou, "sizeozel.png");
+            AddTab(new SpecialOffersPage(), AppResources.SpecialForYou, "sizeozel.png");
 
             CurrentPageChanged += (sender, e) => UpdateActiveTab();
         }
