@@ -41,6 +41,7 @@ ControlApi.Map(app);
 FinanceApi.Map(app);
 
 // Site finances
+SiteFinanceApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.sitefinance.json"));
 
 // Requests tab
 

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Ixrolia.Modules.SiteFinancialStatus
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SiteFinancialStatusPage : Ixrolia.Core.View.BaseViewPage
     {
         /// <summary>
@@ -14,7 +13,7 @@ namespace Ixrolia.Modules.SiteFinancialStatus
         /// once per item, so every per-invoice value comes through bindings rather than being set
         /// here.
         /// </summary>
-        private object LoadPaidInvoiceDataTemplate()
+        private object CreateInvoicesItemTemplate()
         {
             var invoiceGrid = new Grid
             {
@@ -47,7 +46,7 @@ namespace Ixrolia.Modules.SiteFinancialStatus
             // pair.
             Grid.SetRowSpan(invoiceIcon, 2);
             Grid.SetColumn(invoiceIcon, 0);
-            invoiceIcon.SetValue(Layout.PaddingProperty, new Thickness(0d, 0d, 5d, 0d));
+            invoiceIcon.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0d, 0d, 5d, 0d));
             invoiceIcon.SetValue(SvgView.ImageProperty, "SiteFinancialStatusInvoiceIcon.svg");
             // A direct cast, so a missing key or a non-Color value throws while the row is being
             // built.
