@@ -55,7 +55,7 @@ ReservationApi.Map(app);
 
 SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.siteboard.json"));
 
-// Ride sharing
+RideSharingApi.Map(app.MapGroup("/mobileapi"), SiteBoardApi.Board, Path.Combine(AppContext.BaseDirectory, "seed.ridesharing.json"));
 
 // Messages and feedback
 

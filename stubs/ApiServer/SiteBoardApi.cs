@@ -101,9 +101,14 @@ namespace ApiServer
 
     public static class SiteBoardApi
     {
+        /// <summary>
+        /// The board's state, shared with the ride sharing API, whose rides are posts of the board.
+        /// </summary>
+        public static SiteBoardState Board { get; private set; }
+
         public static void Map(RouteGroupBuilder mobileApi, string seedPath)
         {
-            var board = SiteBoardState.Load(seedPath);
+            var board = Board = SiteBoardState.Load(seedPath);
             var api = mobileApi.MapGroup("").RequireBearer();
 
             api.MapGet("/board", (HttpContext http, ApiState state, string searchText, int sortType, int listType, int postType, int categoryType, int salesType, int take, int skip) =>
@@ -153,37 +158,7 @@ namespace ApiServer
                 new BoardPostRecord { Title = body?.Title, Description = body?.Message }));
 
             foreach (var (path, type, removeReasons) in new[] { ("advert", SiteBoardState.Ad, board.AdRemoveReasons), ("help", SiteBoardState.Help, board.HelpRemoveReasons) })
-            {
-                // Another user's active post can be reported once per reason and text.
-                api.MapPost($"/board/{path}/{{id}}/complaint", (HttpContext http, ApiState state, string id, ComplaintBody body) => WithPost(http, state, board, id, type, false, (p, user, _) =>
-                {
-                    var reason = board.ComplaintReasons.FirstOrDefault(r => r.Id == body?.ComplaintReason);
-                    if (p.UserId == user.Id || p.Status != p.ActiveStatus)
-                        return Results.BadRequest(new ErrorResult("Only another user's active post can be reported."));
-                    if (reason == null || reason.IsDescriptionRequired && string.IsNullOrWhiteSpace(body.Text))
-                        return Results.BadRequest(new ErrorResult("Choose a reason for the report."));
-                    p.Complaints.Add(body);
-                    return Results.Json(new { });
-                }));
-                api.MapPut($"/board/{path}/{{id}}/publish", (HttpContext http, ApiState state, string id) => WithPost(http, state, board, id, type, true, (p, _, _) =>
-                {
-                    if (p.Status != SiteBoardState.Unpublished)
-                        return Results.BadRequest(new ErrorResult("Only a post taken off the board can be published again."));
-                    p.Status = p.ActiveStatus;
-                    p.RemoveReason = null;
-                    return Results.Json(new { });
-                }));
-                api.MapPut($"/board/{path}/{{id}}/unpublish", (HttpContext http, ApiState state, string id, RemoveReasonBody body) => WithPost(http, state, board, id, type, true, (p, _, _) =>
-                {
-                    if (p.Status != p.ActiveStatus)
-                        return Results.BadRequest(new ErrorResult("The post is not on the board."));
-                    if (!removeReasons.Any(r => r.Id == body?.ReasonType))
-                        return Results.BadRequest(new ErrorResult("Choose a reason for removing the post."));
-                    p.Status = SiteBoardState.Unpublished;
-                    p.RemoveReason = body.ReasonType;
-                    return Results.Json(new { });
-                }));
-            }
+                MapPostActions(api, board, path, type, removeReasons);
 
             mobileApi.MapGet("/board/photos/{name}", (string name) =>
             {
@@ -193,9 +168,45 @@ namespace ApiServer
         }
 
         /// <summary>
+        /// Reporting, publishing again and unpublishing a post of that type (board/{path}/{id}/...).
+        /// </summary>
+        internal static void MapPostActions(RouteGroupBuilder api, SiteBoardState board, string path, int type, List<KeyValueResult> removeReasons)
+        {
+            // Another user's active post can be reported once per reason and text.
+            api.MapPost($"/board/{path}/{{id}}/complaint", (HttpContext http, ApiState state, string id, ComplaintBody body) => WithPost(http, state, board, id, type, false, (p, user, _) =>
+            {
+                var reason = board.ComplaintReasons.FirstOrDefault(r => r.Id == body?.ComplaintReason);
+                if (p.UserId == user.Id || p.Status != p.ActiveStatus)
+                    return Results.BadRequest(new ErrorResult("Only another user's active post can be reported."));
+                if (reason == null || reason.IsDescriptionRequired && string.IsNullOrWhiteSpace(body.Text))
+                    return Results.BadRequest(new ErrorResult("Choose a reason for the report."));
+                p.Complaints.Add(body);
+                return Results.Json(new { });
+            }));
+            api.MapPut($"/board/{path}/{{id}}/publish", (HttpContext http, ApiState state, string id) => WithPost(http, state, board, id, type, true, (p, _, _) =>
+            {
+                if (p.Status != SiteBoardState.Unpublished)
+                    return Results.BadRequest(new ErrorResult("Only a post taken off the board can be published again."));
+                p.Status = p.ActiveStatus;
+                p.RemoveReason = null;
+                return Results.Json(new { });
+            }));
+            api.MapPut($"/board/{path}/{{id}}/unpublish", (HttpContext http, ApiState state, string id, RemoveReasonBody body) => WithPost(http, state, board, id, type, true, (p, _, _) =>
+            {
+                if (p.Status != p.ActiveStatus)
+                    return Results.BadRequest(new ErrorResult("The post is not on the board."));
+                if (!removeReasons.Any(r => r.Id == body?.ReasonType))
+                    return Results.BadRequest(new ErrorResult("Choose a reason for removing the post."));
+                p.Status = SiteBoardState.Unpublished;
+                p.RemoveReason = body.ReasonType;
+                return Results.Json(new { });
+            }));
+        }
+
+        /// <summary>
         /// The user, the site the app sends in its SiteId header and that site's currency.
         /// </summary>
-        static (UserRecord User, int SiteId, string Currency) Caller(HttpContext http, ApiState state)
+        internal static (UserRecord User, int SiteId, string Currency) Caller(HttpContext http, ApiState state)
         {
             int.TryParse(http.Request.Headers["SiteId"].ToString(), out var siteId);
             lock (state.Gate)
@@ -206,7 +217,7 @@ namespace ApiServer
         /// Runs the handler on a post of the caller's site; a post off the board is seen only by its
         /// owner, and ownOnly handlers only run for the owner.
         /// </summary>
-        static IResult WithPost(HttpContext http, ApiState state, SiteBoardState board, string id, int type, bool ownOnly, Func<BoardPostRecord, UserRecord, string, IResult> handle)
+        internal static IResult WithPost(HttpContext http, ApiState state, SiteBoardState board, string id, int type, bool ownOnly, Func<BoardPostRecord, UserRecord, string, IResult> handle)
         {
             var (user, siteId, currency) = Caller(http, state);
             lock (board.Gate)

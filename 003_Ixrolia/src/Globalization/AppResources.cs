@@ -663,6 +663,7 @@ namespace Ixrolia.Globalization
         internal static string NotVerifiedEmailAddress => LocalizationResourceManager.GetString("NotVerifiedEmailAddress");
         internal static string NumberOfFreePlaces => LocalizationResourceManager.GetString("NumberOfFreePlaces");
         internal static string Ok => LocalizationResourceManager.GetString("Ok");
+        internal static string OneTime => LocalizationResourceManager.GetString("OneTime");
         internal static string Ongoing => LocalizationResourceManager.GetString("Ongoing");
         internal static string Options => LocalizationResourceManager.GetString("Options");
         internal static string Or => LocalizationResourceManager.GetString("Or");
@@ -701,6 +702,7 @@ namespace Ixrolia.Globalization
         internal static string PendingApproval => LocalizationResourceManager.GetString("PendingApproval");
         internal static string PendingContract => LocalizationResourceManager.GetString("PendingContract");
         internal static string PendingLogin => LocalizationResourceManager.GetString("PendingLogin");
+        internal static string Periodic => LocalizationResourceManager.GetString("Periodic");
         internal static string PermissionToSendNotification => LocalizationResourceManager.GetString("PermissionToSendNotification");
         internal static string Person => LocalizationResourceManager.GetString("Person");
         internal static string PersonalInformation => LocalizationResourceManager.GetString("PersonalInformation");

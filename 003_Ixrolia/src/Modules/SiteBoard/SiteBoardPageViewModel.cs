@@ -5,6 +5,7 @@ using Ixrolia.Globalization;
 using Ixrolia.Modules.Ad;
 using Ixrolia.Modules.Ad.Models;
 using Ixrolia.Modules.Help;
+using Ixrolia.Modules.RideSharing;
 using Ixrolia.Modules.SiteBoard.Models;
 using Ixrolia.Utility;
 using MvvmHelpers;
@@ -65,6 +66,7 @@ namespace Ixrolia.Modules.SiteBoard
                 if (item is SiteBoardDto post)
                     await NavigationManager.NavigateTo(post.PostType == BoardPostType.Ad
                         ? new AdPreviewPage(post.ExternalId)
+                        : post.PostType == BoardPostType.RideSharing ? new RideSharingDetailPage(post.ExternalId)
                         : (Xamarin.Forms.Page)new HelpDetailPage(post.ExternalId));
             });
 
@@ -118,6 +120,8 @@ namespace Ixrolia.Modules.SiteBoard
                     // An ad's form (AdCreatePage) joins once the address search it opens is built.
                     if (item is PostTypeDto { Id: BoardPostType.Help })
                         await NavigationManager.NavigateTo(new HelpCreatePage());
+                    else if (item is PostTypeDto { Id: BoardPostType.RideSharing })
+                        await NavigationManager.NavigateTo(new RideSharingCreatePage(BoardCategoryType.RideSharing));
                 }));
         }
     }

@@ -2,13 +2,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
+using Ixrolia.Entities;
 
 namespace Ixrolia.Modules.RideSharing.Models
 {
     /// <summary>
-    /// An edit of a ride offer; it sends the kept images by name next to any new uploads.
+    /// An edit of a ride offer; it sends the kept images by name next to any new uploads. It names
+    /// IImagePost again, so the request helper (which sends any IImagePost) calls its own form.
     /// </summary>
-    public class RideSharingUpdateDto: RideSharingPostDto
+    public class RideSharingUpdateDto: RideSharingPostDto, IImagePost
     {
         public IList<string> CurrentImages { get; set; }
 

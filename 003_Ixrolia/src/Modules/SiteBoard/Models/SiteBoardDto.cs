@@ -7,8 +7,8 @@ using Newtonsoft.Json;
 namespace Ixrolia.Modules.SiteBoard.Models
 {
     /// <summary>
-    /// A post on the board, as its lists show it: an ad (price, photo, AdStatus) or a help request
-    /// (HelpStatus), told apart by PostType.
+    /// A post on the board, as its lists show it: an ad (price, photo, AdStatus), a help request
+    /// (HelpStatus) or a ride, told apart by PostType.
     /// </summary>
     public class SiteBoardDto
     {
@@ -25,7 +25,7 @@ namespace Ixrolia.Modules.SiteBoard.Models
         public DateTime Date { get; set; }
 
         [JsonIgnore]
-        public string HelpStatusName => HelpStatus.Name();
+        public string HelpStatusName => PostType == BoardPostType.Help ? HelpStatus.Name() : null;
 
         [JsonIgnore]
         public Xamarin.Forms.Color HelpStatusColor => HelpStatus.Color();
