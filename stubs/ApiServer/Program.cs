@@ -61,6 +61,6 @@ SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirecto
 
 AccountModuleApi.Map(app);
 
-// QR pass, reports and the site's page
+SitePagesApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.sitepages.json"));
 
 app.Run();

@@ -117,7 +117,12 @@ namespace Ixrolia.Tests
             Environment.SetEnvironmentVariable("IXROLIA_API_URL", "http://127.0.0.1:9");
             try
             {
-                _app.Device.Run(() => NavigationManager.SetToMainPage(new AppStartupPage()));
+                // With no QR passes kept for offline use (those show OfflineQrPassPage instead).
+                _app.Device.Run(() =>
+                {
+                    CacheHelper.RemoveAsync<object>(CacheKeys.OfflineQrPassData).Wait();
+                    NavigationManager.SetToMainPage(new AppStartupPage());
+                });
                 _app.WaitForPage<InternetConnectionNotFoundPage>();
             }
             finally

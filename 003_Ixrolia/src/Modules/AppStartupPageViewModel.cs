@@ -6,6 +6,7 @@ using Ixrolia.Entities;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
 using Ixrolia.Modules.Login;
+using Ixrolia.Modules.QrPass;
 using Ixrolia.Modules.Register;
 using Ixrolia.Styles.BaseStyle;
 using Ixrolia.Utility;
@@ -16,7 +17,8 @@ namespace Ixrolia.Modules
     /// <summary>
     /// The startup screen decides where the app goes: it loads the app's texts, then without a
     /// session shows the sign-in page; with one it loads the user and the sites, keeps the current
-    /// site (the chosen one, else the last one, else the first) and shows the main page; a user
+    /// site (the chosen one, else the last one, else the first), keeps the QR passes for offline
+    /// use and shows the main page; a user
     /// without a site in force sees their properties instead. A failure
     /// shows GlobalExceptionPage, unless the request already showed where the app is (no
     /// connection, maintenance).
@@ -29,10 +31,11 @@ namespace Ixrolia.Modules
         private readonly IResourceService _resourceService;
         private readonly ILoginService _loginService;
         private readonly ILocalizationResourceManager _localizationResourceManager;
+        private readonly IQrPassService _qrPassService;
         private User _user;
 
         public AppStartupPageViewModel(SiteItem selectedSite, bool isFirstLogin, string notificationParam, User user,
-            IResourceService resourceService, ILoginService loginService, ILocalizationResourceManager localizationResourceManager)
+            IResourceService resourceService, ILoginService loginService, ILocalizationResourceManager localizationResourceManager, IQrPassService qrPassService)
         {
             _selectedSite = selectedSite;
             _isFirstLogin = isFirstLogin;
@@ -41,6 +44,7 @@ namespace Ixrolia.Modules
             _resourceService = resourceService;
             _loginService = loginService;
             _localizationResourceManager = localizationResourceManager;
+            _qrPassService = qrPassService;
             Init();
         }
 
@@ -85,6 +89,11 @@ namespace Ixrolia.Modules
 
                 var currentSite = _selectedSite ?? LoginProvider.GetCurrentSite();
                 await LoginProvider.SetCurrentSite(sites.Data.FirstOrDefault(x => x.Equals(currentSite)) ?? sites.Data.First());
+
+                // The QR passes are kept for when there is no connection (OfflineQrPassPage).
+                var passes = await _qrPassService.GetOfflineQrCode();
+                if (passes.Success)
+                    await CacheHelper.SetAsync(CacheKeys.OfflineQrPassData, passes.Data);
 
                 App.IsMainPageInited = true;
                 NavigationManager.SetToMainPage(new MainTabbedPage());

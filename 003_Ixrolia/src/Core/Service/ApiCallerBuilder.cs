@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Autofac;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
 using Ixrolia.IOC;
+using Ixrolia.Entities;
 using Ixrolia.Modules;
+using Ixrolia.Modules.QrPass;
 using Ixrolia.Utility;
 using Polly;
 
@@ -33,7 +37,7 @@ namespace Ixrolia.Core.Service
 
         /// <summary>
         /// Any exception left at the end becomes a failed result instead of reaching the caller;
-        /// a lost connection also shows InternetConnectionNotFoundPage.
+        /// a lost connection also shows InternetConnectionNotFoundPage, or OfflineQrPassPage.
         /// </summary>
         public ApiCallerBuilder<T> UseFallBackPolicy()
         {
@@ -82,11 +86,14 @@ namespace Ixrolia.Core.Service
                             Success = false,
                             Message = outcome.Exception is InternetNotFoundException ? outcome.Exception.Message : AppResources.SomethingWentWrong
                         }),
-                        (outcome, context) =>
+                        async (outcome, context) =>
                         {
                             if (outcome.Exception is InternetNotFoundException)
-                                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => NavigationManager.SetToMainPage(new InternetConnectionNotFoundPage()));
-                            return Task.CompletedTask;
+                            {
+                                // A signed-in user whose QR passes are kept for offline use is shown them instead.
+                                var passes = LoginProvider.IsLoggedIn() ? await CacheHelper.GetAsync<List<SiteItem>>(CacheKeys.OfflineQrPassData) : null;
+                                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => NavigationManager.SetToMainPage(passes?.Any() == true ? new OfflineQrPassPage() : (Xamarin.Forms.Page)new InternetConnectionNotFoundPage()));
+                            }
                         })
                     .WrapAsync(policy);
             }

@@ -73,11 +73,15 @@ namespace Ixrolia.Modules.QrPass
 				if (cachedQrData != null && cachedQrData.Any())
 				{
 					// With no selection the first cached site is used; an entry without a card
-					// number opens nothing.
+					// number opens PassCardNotFoundPage.
 					var selected = SelectedSite ?? cachedQrData.FirstOrDefault();
 					if (selected?.CardNumber != null)
 					{
 						NavigationManager.PushModalToRoot(new QrPassPage(selected));
+					}
+					else
+					{
+						NavigationManager.PushModalToRoot(new PassCardNotFoundPage());
 					}
 				}
 			});

@@ -6,11 +6,7 @@ using Akavache;
 using MvvmHelpers;
 using Ixrolia.Core.Service;
 using Ixrolia.Core.ViewModel;
-using Ixrolia.Modules.Calendar.Models;
-using Ixrolia.Modules.Openings.Models;
-using Ixrolia.Modules.Openings.Ui.Constants;
 using Ixrolia.Modules.Reports.Models;
-using Ixrolia.Styles.BaseStyle.Accessibility;
 using Ixrolia.Utility;
 using Xamarin.Forms;
 
