@@ -62,6 +62,6 @@ RideSharingApi.Map(app.MapGroup("/mobileapi"), SiteBoardApi.Board, Path.Combine(
 
 AccountModuleApi.Map(app);
 
-// QR pass, reports and the site's page
+SitePagesApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.sitepages.json"));
 
 app.Run();
