@@ -1,15 +1,21 @@
-// Stands in for Android.App (Mono.Android): Activity and its lifecycle calls, the manifest attributes, Application.
+// Stands in for Android.App (Mono.Android): Activity and its lifecycle calls, the manifest attributes, Application, the date and time dialogs.
 using System;
 using System.IO;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using Android.Views;
 
 namespace Android.App
 {
     public class Activity : Context
     {
         public Intent Intent { get; set; }
+
+        public Window Window { get; } = new Window();
+
+        /// <summary>The stand-in lays out no native views: nothing is found.</summary>
+        public View FindViewById(int id) => null;
 
         protected internal virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -48,6 +54,9 @@ namespace Android.App
 
     public class Application : Context
     {
+        /// <summary>The application's context, there from the start.</summary>
+        public static Context Context { get; } = new Application();
+
         /// <summary>The device's own folder (preferences, storage): env IXROLIA_DEVICE_DIR, else a temp folder "ixrolia-device".</summary>
         public static string DeviceDirectory
         {
@@ -85,5 +94,76 @@ namespace Android.App
         public string[] Actions { get; }
         public string[] Categories { get; set; }
         public string DataScheme { get; set; }
+    }
+}
+
+namespace Android.App
+{
+    public class AlertDialog : Java.Lang.Object
+    {
+        public AlertDialog(Context context)
+        {
+        }
+
+        public virtual void SetView(View view)
+        {
+        }
+
+        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
+        {
+        }
+    }
+
+    public class DatePickerDialog : AlertDialog
+    {
+        public DatePickerDialog(Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : base(context)
+        {
+            DatePicker = new Android.Widget.DatePicker(context) { DateTime = new DateTime(year, monthOfYear + 1, dayOfMonth) };
+        }
+
+        public Android.Widget.DatePicker DatePicker { get; }
+
+        public class DateSetEventArgs : EventArgs
+        {
+            public DateSetEventArgs(int year, int monthOfYear, int dayOfMonth)
+            {
+                Year = year;
+                Month = monthOfYear;
+                DayOfMonth = dayOfMonth;
+            }
+
+            public int Year { get; }
+
+            /// <summary>0 to 11, as Java counts months.</summary>
+            public int Month { get; }
+
+            public int DayOfMonth { get; }
+
+            public DateTime Date => new DateTime(Year, Month + 1, DayOfMonth);
+        }
+    }
+
+    public class TimePickerDialog : AlertDialog
+    {
+        public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context)
+        {
+        }
+
+        public virtual void OnTimeChanged(Android.Widget.TimePicker view, int hourOfDay, int minute)
+        {
+        }
+
+        public class TimeSetEventArgs : EventArgs
+        {
+            public TimeSetEventArgs(int hourOfDay, int minute)
+            {
+                HourOfDay = hourOfDay;
+                Minute = minute;
+            }
+
+            public int HourOfDay { get; }
+
+            public int Minute { get; }
+        }
     }
 }

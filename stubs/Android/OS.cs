@@ -1,13 +1,38 @@
-// Stands in for Android.OS (Mono.Android): Bundle, and the UI thread's Looper/Handler message loop.
+// Stands in for Android.OS (Mono.Android): Bundle, Build, and the UI thread's Looper/Handler message loop.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Android.Runtime;
 
 namespace Android.OS
 {
-    public class Bundle
+    public class Bundle : Java.Lang.Object
+    {
+        readonly Dictionary<string, string> values = new Dictionary<string, string>();
+
+        public void PutString(string key, string value) => values[key] = value;
+
+        public override string ToString() => string.Join(", ", values);
+    }
+
+    public enum BuildVersionCodes
+    {
+        P = 28,
+        Tiramisu = 33
+    }
+
+    public static class Build
+    {
+        public static class VERSION
+        {
+            /// <summary>Android 13, as Xamarin.Essentials' DeviceInfo says.</summary>
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
+        }
+    }
+
+    public interface IBinder
     {
     }
 

@@ -6,7 +6,7 @@ namespace IO.Sentry.Core.Protocol {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='io.sentry.core.protocol']/class[@name='App']"
 	[global::Android.Runtime.Register ("io/sentry/core/protocol/App", DoNotGenerateAcw=true)]
-	public sealed class App : global::Java.Lang.Object, global::IO.Sentry.Core.Protocol.IUnknownPropertiesConsumer {
+	public sealed class App : global::Java.Lang.Object, global::IO.Sentry.Core.IUnknownPropertiesConsumer {
 		/// <summary>
 		/// Sealed wrapper for the Java App context object. Every property below calls into the Java
 		/// object on each access, so no value is cached on the managed side. Register ties this

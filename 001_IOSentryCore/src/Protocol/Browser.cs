@@ -6,7 +6,7 @@ namespace IO.Sentry.Core.Protocol {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='io.sentry.core.protocol']/class[@name='Browser']"
 	[global::Android.Runtime.Register ("io/sentry/core/protocol/Browser", DoNotGenerateAcw=true)]
-	public sealed class Browser : global::Java.Lang.Object, global::IO.Sentry.Core.Protocol.IUnknownPropertiesConsumer {
+	public sealed class Browser : global::Java.Lang.Object, global::IO.Sentry.Core.IUnknownPropertiesConsumer {
 		/// <summary>
 		/// Sealed wrapper for the Java Browser context. Name and Version read and write the Java
 		/// object on every access. Register maps this const to the Java TYPE field. "browser" is

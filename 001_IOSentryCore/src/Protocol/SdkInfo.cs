@@ -58,7 +58,7 @@ namespace IO.Sentry.Core.Protocol
         internal SdkInfo(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         [global::Android.Runtime.Register(".ctor", "()V", "")]
-        public SdkInfo() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe SdkInfo() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // If a handle is already set, a Java object already backs this peer, so no second one
             // is created.

@@ -55,7 +55,7 @@ namespace IO.Sentry.Core.Protocol
         internal SdkVersion(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         [global::Android.Runtime.Register(".ctor", "()V", "")]
-        public SdkVersion() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe SdkVersion() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A set handle means a Java object already backs this peer, so construction is
             // skipped.

@@ -56,7 +56,7 @@ namespace IO.Sentry.Core.Protocol
         internal SentryException(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         [global::Android.Runtime.Register(".ctor", "()V", "")]
-        public SentryException() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe SentryException() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A handle that is already set means a Java object backs this peer, so no second
             // instance is created.

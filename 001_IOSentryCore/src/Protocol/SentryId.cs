@@ -64,7 +64,7 @@ namespace IO.Sentry.Core.Protocol
         internal SentryId(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         [global::Android.Runtime.Register(".ctor", "()V", "")]
-        public SentryId() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe SentryId() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // If a handle is already set, a Java object already backs this peer, so construction
             // is skipped.

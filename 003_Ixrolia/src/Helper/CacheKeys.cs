@@ -54,5 +54,9 @@ namespace Ixrolia.Helper
 		/// Holds pass data for display without a connection.
 		/// </summary>
 		public const string OfflineQrPassData = "OfflineQrPassData";
+		/// <summary>
+		/// The device's packages already listed once (see IPackageManagerService).
+		/// </summary>
+		public const string InstalledPackages = "InstalledPackages";
 	}
 }

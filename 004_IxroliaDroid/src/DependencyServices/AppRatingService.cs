@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.Net;
-using Android.Preferences;
 using Ixrolia.DependencyServices;
 using System;
 using Xamarin.Forms;

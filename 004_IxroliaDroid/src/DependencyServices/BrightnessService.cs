@@ -12,9 +12,9 @@ namespace Ixrolia.Droid.DependencyServices
     {
         public double GetBrightness()
         {
-            // Reads the system-wide setting on its 0–255 scale, not the window override written by
-            // SetBrightness.
-            return Android.Provider.Settings.System.GetInt(Platform.CurrentActivity.ContentResolver, Android.Provider.Settings.System.ScreenBrightness);
+            // Reads the system-wide setting (0–255), not the window override written by
+            // SetBrightness, and gives it on SetBrightness's 0–1 scale.
+            return Android.Provider.Settings.System.GetInt(Platform.CurrentActivity.ContentResolver, Android.Provider.Settings.System.ScreenBrightness) / 255.0;
         }
 
         public void SetBrightness(double brightness)
@@ -23,8 +23,8 @@ namespace Ixrolia.Droid.DependencyServices
             var layoutParams = new WindowManagerLayoutParams();
             // Copies the current attributes so that only brightness changes.
             layoutParams.CopyFrom(window.Attributes);
-            // This is a window-only override on a 0–1 scale (e.g. 0.5, while GetBrightness would
-            // report about 128); a negative value follows the system setting.
+            // This is a window-only override on a 0–1 scale (e.g. 0.5 for a system setting of
+            // about 128); a negative value follows the system setting.
             layoutParams.ScreenBrightness = (float)brightness;
             window.Attributes = layoutParams;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Android.Gms.Tasks;
 using Android.OS;
-using Android.Util;
 using Android.Webkit;
 using Ixrolia.DependencyServices;
 using Xamarin.Forms;

@@ -5,7 +5,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
-using AndroidX.AppCompat.Widget;
 using Color = Xamarin.Forms.Color;
 
 namespace Ixrolia.Droid.Renderers

@@ -9,7 +9,6 @@ using Android.Graphics.Drawables;
 using Android.Icu.Text;
 using Android.Text;
 using Java.Util;
-using Ixrolia.Core.Helpers;
 using Ixrolia.Helper;
 using Android.Content.Res;
 
@@ -169,7 +168,7 @@ namespace Ixrolia.Droid.Renderers
 
         }
 
-        void HeaderTextChanged(object sender, TextChangedEventArgs e)
+        void HeaderTextChanged(object sender, Android.Text.TextChangedEventArgs e)
         {
             // Writing the header text fires TextChanged again; flipping the flag ignores every
             // second event so our own write does not loop.

@@ -6,6 +6,7 @@ using System.Net.Http.Headers;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using Ixrolia.DependencyServices;
 using Ixrolia.Entities;
 using Ixrolia.Globalization;
 using Ixrolia.Helper;
@@ -29,7 +30,10 @@ namespace Ixrolia.Core.Service
     /// </summary>
     public class ApiRequestHelper<T>
     {
-        private static readonly HttpClient Client = new HttpClient();
+        // The platform's own HTTP stack when it gives one.
+        private static readonly HttpClient Client = DependencyService.Get<IHttpMessageHandlerService>()?.GetNativeHttpMessageHandler() is HttpMessageHandler handler
+            ? new HttpClient(handler)
+            : new HttpClient();
         private static readonly SemaphoreSlim RefreshGate = new SemaphoreSlim(1, 1);
 
         public ApiType ApiType { get; set; } = ApiType.Mobile;
@@ -149,6 +153,7 @@ namespace Ixrolia.Core.Service
             request.Headers.TryAddWithoutValidation(HeaderKeys.ApplicationName, App.ResourceManager?.GetApplicationName());
             request.Headers.TryAddWithoutValidation(HeaderKeys.ApplicationVersion, App.ResourceManager?.GetApplicationVersion());
             request.Headers.TryAddWithoutValidation(HeaderKeys.Platform, Xamarin.Forms.Device.RuntimePlatform);
+            request.Headers.TryAddWithoutValidation(HeaderKeys.DeviceInfo, DependencyService.Get<IDeviceService>()?.GetDeviceId());
             request.Headers.TryAddWithoutValidation(HeaderKeys.Language, LanguageProvider.GetCurrentCultureCode());
 
             foreach (var header in Headers)
