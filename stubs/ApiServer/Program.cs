@@ -63,4 +63,7 @@ AccountModuleApi.Map(app);
 
 // QR pass, reports and the site's page
 
+// Platform
+PlatformApi.Map(app);
+
 app.Run();

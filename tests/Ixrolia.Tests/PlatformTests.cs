@@ -1,0 +1,115 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text.Json;
+using Firebase.Analytics;
+using Ixrolia.DependencyServices;
+using Ixrolia.Modules;
+using Ixrolia.Modules.AccountSummary;
+using Xamarin.Essentials;
+using Xamarin.Facebook.AppEvents;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Ixrolia.Tests
+{
+    /// <summary>
+    /// The Android head's platform services as the app uses them on the device: the device's id and
+    /// language on each request, page views sent to analytics, the screen's brightness.
+    /// </summary>
+    [Collection("App")]
+    public sealed class PlatformTests
+    {
+        private const string Email = "resident@demo.test";
+        private const string Password = "Demo1234!";
+        private readonly AppFixture _app;
+
+        public PlatformTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void EachRequestCarriesTheDevicesIdAndLanguage()
+        {
+            var deviceId = _app.Device.Run(() => DependencyService.Get<IDeviceService>().GetDeviceId());
+
+            // The phone set to Turkish.
+            var language = CultureInfo.DefaultThreadCurrentUICulture;
+            CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("tr-TR");
+            SentRequest[] sent;
+            try
+            {
+                Assert.Equal("tr-TR", _app.Device.Run(() => DependencyService.Get<ILanguageService>().GetDeviceLanguage()));
+                Ui.SignOut(_app);
+                var before = SentRequests().Length;
+                Ui.SignIn(_app, Email, Password);
+                _app.WaitForPage<MainTabbedPage>();
+                sent = SentRequests().Skip(before).ToArray();
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentUICulture = language;
+            }
+
+            Assert.Contains(sent, x => x.Path == "/account/token");
+            Assert.Contains(sent, x => x.Path.StartsWith("/mobileapi/"));
+            Assert.NotEmpty(deviceId);
+            Assert.All(sent, x => Assert.Equal((deviceId, "tr-TR"), (x.DeviceInfo, x.Language)));
+        }
+
+        [Fact]
+        public void APageShownIsSentToFirebaseAndFacebook()
+        {
+            var screens = Count(FirebaseAnalytics.Calls);
+            var events = Count(AppEventsLogger.Events);
+
+            Ui.SignIn(_app, Email, Password);
+            _app.WaitForPage<DebtStatusPage>();
+
+            Assert.True(_app.Device.WaitFor(() => Since(FirebaseAnalytics.Calls, screens).Any(x => x.Method == "SetCurrentScreen"
+                && x.Arguments[0] == Platform.CurrentActivity && (string)x.Arguments[1] == "DebtStatusPage" && (string)x.Arguments[2] == "Xamarin-DebtStatusPage"), TimeSpan.FromSeconds(30)));
+            Assert.Contains(Since(FirebaseAnalytics.Calls, screens), x => x.Method == "LogEvent" && (string)x.Arguments[0] == "DebtStatusPage");
+            Assert.Contains("DebtStatusPage", Since(AppEventsLogger.Events, events));
+        }
+
+        [Fact]
+        public void TheBrightnessIsRaisedToFullAndRestored()
+        {
+            // What the QR pass page does when it appears and when it goes.
+            var (system, raised, restored) = _app.Device.Run(() =>
+            {
+                var brightness = DependencyService.Resolve<IBrightnessService>();
+                var window = Platform.CurrentActivity.Window;
+                var current = brightness.GetBrightness();
+                brightness.SetBrightness(1.0);
+                var full = window.Attributes.ScreenBrightness;
+                brightness.SetBrightness(current);
+                return (current, full, window.Attributes.ScreenBrightness);
+            });
+
+            // The device's setting is 128 of 255.
+            Assert.Equal(128 / 255.0, system, 3);
+            Assert.Equal(1f, raised);
+            Assert.Equal(system, restored, 3);
+        }
+
+        private sealed record SentRequest(string Method, string Path, string DeviceInfo, string Language);
+
+        private SentRequest[] SentRequests()
+            => JsonSerializer.Deserialize<SentRequest[]>(_app.Server.GetStringAsync(_app.ApiUrl + "/_control/platform/requests").Result,
+                new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+
+        private static int Count<T>(System.Collections.Generic.List<T> calls)
+        {
+            lock (calls)
+                return calls.Count;
+        }
+
+        private static T[] Since<T>(System.Collections.Generic.List<T> calls, int count)
+        {
+            lock (calls)
+                return calls.Skip(count).ToArray();
+        }
+    }
+}
