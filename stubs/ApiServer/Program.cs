@@ -41,10 +41,11 @@ ControlApi.Map(app);
 FinanceApi.Map(app);
 
 // Site finances
+SiteFinanceApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.sitefinance.json"));
 
-// Requests tab
+TicketApi.Map(app);
 
-// Special offers tab
+SpecialOffersApi.Map(app.MapGroup("/mobileapi"));
 
 // Surveys
 SurveyApi.Map(app.MapGroup("/mobileapi"), SurveyState.Load(Path.Combine(AppContext.BaseDirectory, "seed.survey.json")));
@@ -55,7 +56,7 @@ ReservationApi.Map(app);
 
 SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.siteboard.json"));
 
-// Ride sharing
+RideSharingApi.Map(app.MapGroup("/mobileapi"), SiteBoardApi.Board, Path.Combine(AppContext.BaseDirectory, "seed.ridesharing.json"));
 
 // Messages and feedback
 
