@@ -64,4 +64,7 @@ AccountModuleApi.Map(app);
 
 SitePagesApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirectory, "seed.sitepages.json"));
 
+// Platform
+PlatformApi.Map(app);
+
 app.Run();
