@@ -61,7 +61,7 @@ namespace Ixrolia.Tests
             Assert.Equal(2, _app.Device.Run(() => list.Navigation.NavigationStack.Count));
 
             calendar = OpenCalendar("Tennis Court", day, false);
-            Assert.Equal("1", FreePlaces(calendar, "10:00"));
+            Assert.True(_app.Device.WaitFor(() => FreePlaces(calendar, "10:00") == "1", Wait));
             Assert.Equal("2", FreePlaces(calendar, "11:00"));
         }
 
