@@ -44,7 +44,7 @@ FinanceApi.Map(app);
 
 // Requests tab
 
-// Special offers tab
+SpecialOffersApi.Map(app.MapGroup("/mobileapi"));
 
 // Surveys
 SurveyApi.Map(app.MapGroup("/mobileapi"), SurveyState.Load(Path.Combine(AppContext.BaseDirectory, "seed.survey.json")));
