@@ -1,6 +1,9 @@
+using System;
+using Autofac;
 using Ixrolia.IOC;
 using Ixrolia.Modules;
 using Ixrolia.Styles.BaseStyle;
+using Ixrolia.Utility;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -36,6 +39,32 @@ namespace Ixrolia
             AppContainer.Build();
 
             MainPage = new AppStartupPage();
+        }
+
+        /// <summary>
+        /// A link that came while the main page was not up (the app starting with it, or a site
+        /// change under way); the startup opens it once it shows the main page.
+        /// </summary>
+        private static Uri _pendingAppLink;
+
+        protected override async void OnAppLinkRequestReceived(Uri uri)
+        {
+            base.OnAppLinkRequestReceived(uri);
+            if (IsMainPageInited)
+                await AppContainer.Instance.Resolve<IDeepLinkNavigationManager>().Navigate(uri);
+            else
+                _pendingAppLink = uri;
+        }
+
+        /// <summary>
+        /// Queued behind the main page's swap, so the link opens on the main page.
+        /// </summary>
+        public static void OpenPendingAppLink()
+        {
+            var link = _pendingAppLink;
+            _pendingAppLink = null;
+            if (link != null)
+                Device.BeginInvokeOnMainThread(async () => await AppContainer.Instance.Resolve<IDeepLinkNavigationManager>().Navigate(link));
         }
     }
 }

@@ -36,7 +36,7 @@ ControlApi.Map(app);
 
 // The modules' APIs, each with its own state seeded from its seed.<module>.json:
 
-// Home tab
+HomeApi.Map(app.MapGroup("/mobileapi"));
 
 FinanceApi.Map(app);
 

@@ -19,6 +19,7 @@ namespace Ixrolia.IOC
             builder.RegisterType<LocalizationResourceManager>().As<ILocalizationResourceManager>().SingleInstance();
             builder.RegisterType<PolicyManager>().As<IPolicyManager>().SingleInstance();
             builder.RegisterType<CameraManager>().As<ICameraManager>();
+            builder.RegisterType<Utility.DeepLinkNavigationManager>().As<Utility.IDeepLinkNavigationManager>();
 
             // Services: each as the interfaces it implements.
             builder.RegisterAssemblyTypes(typeof(AppContainer).Assembly)

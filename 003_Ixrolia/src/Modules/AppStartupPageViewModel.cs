@@ -88,6 +88,7 @@ namespace Ixrolia.Modules
 
                 App.IsMainPageInited = true;
                 NavigationManager.SetToMainPage(new MainTabbedPage());
+                App.OpenPendingAppLink();
             }
             catch (Exception)
             {

@@ -15,7 +15,7 @@ namespace Ixrolia.Modules
     {
         public MainTabbedPage()
         {
-            // 0: home, DashboardPage (Home tab issue)
+            AddTab(new Dashboard.DashboardPage(), AppResources.Homepage, "anasayfa.png");
 
             AddTab(new DebtStatusPage(), AppResources.Finance, "hesabim.png");
 

@@ -1,4 +1,3 @@
-using Ixrolia.Core.Services;
 using Ixrolia.Entities;
 
 namespace Ixrolia.Modules.Gallery

@@ -1,4 +1,3 @@
-using Ixrolia.Core.Domain;
 using Ixrolia.Core.Service;
 using Ixrolia.Modules.AccountSummary.Models;
 using System.Collections.Generic;
