@@ -5,7 +5,7 @@ using System.Text.Json;
 using Firebase.Analytics;
 using Ixrolia.DependencyServices;
 using Ixrolia.Modules;
-using Ixrolia.Modules.AccountSummary;
+using Ixrolia.Modules.Dashboard;
 using Xamarin.Essentials;
 using Xamarin.Facebook.AppEvents;
 using Xamarin.Forms;
@@ -65,12 +65,12 @@ namespace Ixrolia.Tests
             var events = Count(AppEventsLogger.Events);
 
             Ui.SignIn(_app, Email, Password);
-            _app.WaitForPage<DebtStatusPage>();
+            _app.WaitForPage<DashboardPage>();
 
             Assert.True(_app.Device.WaitFor(() => Since(FirebaseAnalytics.Calls, screens).Any(x => x.Method == "SetCurrentScreen"
-                && x.Arguments[0] == Platform.CurrentActivity && (string)x.Arguments[1] == "DebtStatusPage" && (string)x.Arguments[2] == "Xamarin-DebtStatusPage"), TimeSpan.FromSeconds(30)));
-            Assert.Contains(Since(FirebaseAnalytics.Calls, screens), x => x.Method == "LogEvent" && (string)x.Arguments[0] == "DebtStatusPage");
-            Assert.Contains("DebtStatusPage", Since(AppEventsLogger.Events, events));
+                && x.Arguments[0] == Platform.CurrentActivity && (string)x.Arguments[1] == "DashboardPage" && (string)x.Arguments[2] == "Xamarin-DashboardPage"), TimeSpan.FromSeconds(30)));
+            Assert.Contains(Since(FirebaseAnalytics.Calls, screens), x => x.Method == "LogEvent" && (string)x.Arguments[0] == "DashboardPage");
+            Assert.Contains("DashboardPage", Since(AppEventsLogger.Events, events));
         }
 
         [Fact]

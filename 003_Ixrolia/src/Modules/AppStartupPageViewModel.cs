@@ -97,6 +97,7 @@ namespace Ixrolia.Modules
 
                 App.IsMainPageInited = true;
                 NavigationManager.SetToMainPage(new MainTabbedPage());
+                App.OpenPendingAppLink();
             }
             catch (Exception)
             {
