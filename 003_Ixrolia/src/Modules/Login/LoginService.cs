@@ -41,12 +41,15 @@ namespace Ixrolia.Modules.Login
                                     .GetAsync());
 
         /// <summary>
-        /// Without forceRefresh the sites cached by the last fetch are given when there are any.
+        /// Without forceRefresh the sites cached by the last fetch of the same state and type are
+        /// given when there are any. All lists are kept under CacheKeys.SiteList, so signing out
+        /// forgets them together.
         /// </summary>
         public async Task<ServiceResult<List<SiteItem>>> GetSites(State state, UserProfileType type, bool forceRefresh = false)
         {
-            var cacheKey = $"{CacheKeys.SiteList}_{(int)state}_{(int)type}";
-            if (!forceRefresh && await CacheHelper.GetAsync<List<SiteItem>>(cacheKey) is List<SiteItem> sites)
+            var siteLists = await CacheHelper.GetAsync<Dictionary<string, List<SiteItem>>>(CacheKeys.SiteList) ?? new Dictionary<string, List<SiteItem>>();
+            var listKey = $"{(int)state}_{(int)type}";
+            if (!forceRefresh && siteLists.TryGetValue(listKey, out var sites))
                 return new ServiceResult<List<SiteItem>> { Success = true, Data = sites };
 
             var result = await Task.Run(() => new ApiCallerBuilder<List<SiteItem>>("me/profiles", new AccountRequestHelper<List<SiteItem>>())
@@ -55,7 +58,10 @@ namespace Ixrolia.Modules.Login
                                                     .GetAsync(new ApiParameter("state", ((int)state).ToString()), new ApiParameter("type", ((int)type).ToString())));
 
             if (result.Success)
-                await CacheHelper.SetAsync(cacheKey, result.Data);
+            {
+                siteLists[listKey] = result.Data;
+                await CacheHelper.SetAsync(CacheKeys.SiteList, siteLists);
+            }
 
             return result;
         }
