@@ -57,7 +57,7 @@ SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirecto
 
 // Ride sharing
 
-// Messages and feedback
+MessagingApi.Map(app, Path.Combine(AppContext.BaseDirectory, "seed.messaging.json"));
 
 AccountModuleApi.Map(app);
 

@@ -101,9 +101,14 @@ namespace ApiServer
 
     public static class SiteBoardApi
     {
+        /// <summary>
+        /// The board's posts, for the messaging API's chats about them.
+        /// </summary>
+        public static SiteBoardState State { get; private set; }
+
         public static void Map(RouteGroupBuilder mobileApi, string seedPath)
         {
-            var board = SiteBoardState.Load(seedPath);
+            var board = State = SiteBoardState.Load(seedPath);
             var api = mobileApi.MapGroup("").RequireBearer();
 
             api.MapGet("/board", (HttpContext http, ApiState state, string searchText, int sortType, int listType, int postType, int categoryType, int salesType, int take, int skip) =>

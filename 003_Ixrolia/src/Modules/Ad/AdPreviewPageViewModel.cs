@@ -7,6 +7,8 @@ using Ixrolia.CustomControls;
 using Ixrolia.Entities;
 using Ixrolia.Globalization;
 using Ixrolia.Modules.Ad.Models;
+using Ixrolia.Modules.BoardMessage;
+using Ixrolia.Modules.BoardMessage.Models;
 using Ixrolia.Modules.Help;
 using Ixrolia.Modules.Help.Models;
 using Ixrolia.Utility;
@@ -50,9 +52,6 @@ namespace Ixrolia.Modules.Ad
         public ICommand RePublishCommand { get; set; }
         public ICommand ShowRemoveReasonPopupCommand { get; set; }
         public ICommand ShowReportPopupCommand { get; set; }
-        /// <summary>
-        /// Messaging the ad's owner comes with the board's messages.
-        /// </summary>
         public ICommand SendMessageCommand { get; set; }
         /// <summary>
         /// Opens the ad's form (AdCreatePage(id)) once that page, with the address search it
@@ -92,6 +91,7 @@ namespace Ixrolia.Modules.Ad
             RePublishCommand = new CustomCommand(async () => await LoadPartialData(true, RePublish));
             ShowRemoveReasonPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowRemoveReasonPopup));
             ShowReportPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowReportPopup));
+            SendMessageCommand = new CustomCommand(async () => await LoadPartialData(true, () => BoardMessagePageViewModel.OpenChannel(_id, ChannelType.Ad)));
             ImagePreviewCommand = new CustomCommand(image =>
             {
                 if (image is ImageDto selected)

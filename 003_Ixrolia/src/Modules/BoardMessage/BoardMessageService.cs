@@ -46,6 +46,8 @@ namespace Ixrolia.Modules.BoardMessage
         /// </summary>
         public Task<ServiceResult<object>> RemoveChannel(string id) => Task.Run(() => new ApiCallerBuilder<object>($"channels/{id}", new MessagingRequestHelper<object>()).UseFallBackPolicy().UseRetryPolicy().DeleteAsync());
 
+        public Task<ServiceResult<Models.MessageDto>> SendMessage(Models.MessageSendDto message) => Task.Run(() => new ApiCallerBuilder<Models.MessageDto>("messages", new MessagingRequestHelper<Models.MessageDto>()).UseFallBackPolicy().UseRetryPolicy().PostAsync(message));
+
         /// <summary>
         /// Blocking and unblocking share one path and differ only in the HTTP verb: POST blocks,
         /// DELETE unblocks.

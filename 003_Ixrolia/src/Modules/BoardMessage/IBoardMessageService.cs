@@ -27,6 +27,11 @@ namespace Ixrolia.Modules.BoardMessage
 		Task<ServiceResult<object>> RemoveChannel(string id);
 
 		/// <summary>
+		/// The message names its channel; the stored message comes back.
+		/// </summary>
+		Task<ServiceResult<MessageDto>> SendMessage(MessageSendDto message);
+
+		/// <summary>
 		/// Blocking is keyed by account guid, not channel id.
 		/// </summary>
 		Task<ServiceResult<object>> BlockUser(string accountGuid);

@@ -1,9 +1,7 @@
 using MvvmHelpers;
 
 using Ixrolia.Core.Base;
-using Ixrolia.Core.Models;
 using Ixrolia.Core.Service;
-using Ixrolia.Core.Stores;
 using Ixrolia.Entities;
 using Ixrolia.Helper;
 using Ixrolia.Modules.Feedback.Models;

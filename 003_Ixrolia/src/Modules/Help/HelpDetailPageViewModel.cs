@@ -2,6 +2,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Ixrolia.Core.ViewModel;
 using Ixrolia.Globalization;
+using Ixrolia.Modules.BoardMessage;
+using Ixrolia.Modules.BoardMessage.Models;
 using Ixrolia.Modules.Help.Models;
 using Ixrolia.Utility;
 
@@ -38,9 +40,6 @@ namespace Ixrolia.Modules.Help
 
         public ICommand ShowReportPopupCommand { get; set; }
         public ICommand RePublishCommand { get; set; }
-        /// <summary>
-        /// Messaging the request's owner comes with the board's messages.
-        /// </summary>
         public ICommand SendMessageCommand { get; set; }
         public ICommand ShowRemoveReasonPopupCommand { get; set; }
         public ICommand UpdateCommand { get; set; }
@@ -64,6 +63,7 @@ namespace Ixrolia.Modules.Help
             ShowReportPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowReportPopup));
             RePublishCommand = new CustomCommand(async () => await LoadPartialData(true, RePublish));
             ShowRemoveReasonPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowRemoveReasonPopup));
+            SendMessageCommand = new CustomCommand(async () => await LoadPartialData(true, () => BoardMessagePageViewModel.OpenChannel(_externalId, ChannelType.Help)));
             UpdateCommand = new CustomCommand(async () => await NavigationManager.NavigateTo(new HelpCreatePage(_externalId)));
         }
 

@@ -1,7 +1,6 @@
 using Ixrolia.Modules.Ad.Models;
 using Ixrolia.Modules.Help.Models;
 using Ixrolia.Modules.RideSharing.Models;
-using Ixrolia.ViewModels.Services;
 using System;
 using Xamarin.Forms;
 
