@@ -58,7 +58,7 @@ SiteBoardApi.Map(app.MapGroup("/mobileapi"), Path.Combine(AppContext.BaseDirecto
 
 RideSharingApi.Map(app.MapGroup("/mobileapi"), SiteBoardApi.Board, Path.Combine(AppContext.BaseDirectory, "seed.ridesharing.json"));
 
-// Messages and feedback
+MessagingApi.Map(app, Path.Combine(AppContext.BaseDirectory, "seed.messaging.json"));
 
 AccountModuleApi.Map(app);
 

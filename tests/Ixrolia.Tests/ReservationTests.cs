@@ -174,7 +174,8 @@ namespace Ixrolia.Tests
             });
             var calendar = _app.WaitForPage<ReservationCalendarPage>();
             _app.Device.Run(() => Ui.FindAll<DatePicker>(calendar).Single().Date = day);
-            Assert.True(_app.Device.WaitFor(() => Hour(calendar, "10:00") != null && !((ReservationCalendarPageViewModel)calendar.BindingContext).IsLoading, Wait));
+            var viewModel = (ReservationCalendarPageViewModel)calendar.BindingContext;
+            Assert.True(_app.Device.WaitFor(() => Hour(calendar, "10:00") != null && viewModel.SelectedDate == day.Date && !viewModel.IsLoading && !viewModel.IsPageLoading, Wait));
             return calendar;
         }
 

@@ -62,9 +62,11 @@ namespace Ixrolia.Modules.Reservation
 
         public async Task GetWorkingHours()
         {
-            var result = await ReservationService.GetFacilityWorkingHours(FacilityExternalId, SelectedDate);
+            var date = SelectedDate;
+            var result = await ReservationService.GetFacilityWorkingHours(FacilityExternalId, date);
             await ControlServiceResult(result, true);
-            if (result.Success)
+            // The hours of a day no longer chosen (an answer that came late) are not shown.
+            if (result.Success && date == SelectedDate)
                 WorkingHours.AddRange(result.Data, forceClear: true);
         }
     }

@@ -8,6 +8,8 @@ using Ixrolia.Entities;
 using Ixrolia.Globalization;
 using Ixrolia.Modules.Help;
 using Ixrolia.Modules.Help.Models;
+using Ixrolia.Modules.BoardMessage;
+using Ixrolia.Modules.BoardMessage.Models;
 using Ixrolia.Modules.RideSharing.Models;
 using Ixrolia.Utility;
 
@@ -89,6 +91,7 @@ namespace Ixrolia.Modules.RideSharing.ViewModels
             ShowRemoveReasonPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowRemoveReasonPopup));
             ShowReportPopupCommand = new CustomCommand(async () => await LoadPartialData(true, ShowReportPopup));
             UpdateCommand = new CustomCommand(async () => await NavigationManager.NavigateTo(new RideSharingCreatePage(_id)));
+            SendMessageCommand = new CustomCommand(async () => await LoadPartialData(true, () => BoardMessagePageViewModel.OpenChannel(_id, ChannelType.RideSharing)));
             ImagePreviewCommand = new CustomCommand(image =>
             {
                 if (image is ImageDto selected)
