@@ -4,8 +4,11 @@ using System.Linq;
 using System.Text.Json;
 using Firebase.Analytics;
 using Ixrolia.DependencyServices;
+using Ixrolia.Helper;
 using Ixrolia.Modules;
 using Ixrolia.Modules.Dashboard;
+using Ixrolia.Modules.QrPass;
+using Ixrolia.Utility;
 using Xamarin.Essentials;
 using Xamarin.Facebook.AppEvents;
 using Xamarin.Forms;
@@ -74,24 +77,19 @@ namespace Ixrolia.Tests
         }
 
         [Fact]
-        public void TheBrightnessIsRaisedToFullAndRestored()
+        public void TheQrPassPageRaisesTheBrightnessToFullAndRestoresIt()
         {
-            // What the QR pass page does when it appears and when it goes.
-            var (system, raised, restored) = _app.Device.Run(() =>
-            {
-                var brightness = DependencyService.Resolve<IBrightnessService>();
-                var window = Platform.CurrentActivity.Window;
-                var current = brightness.GetBrightness();
-                brightness.SetBrightness(1.0);
-                var full = window.Attributes.ScreenBrightness;
-                brightness.SetBrightness(current);
-                return (current, full, window.Attributes.ScreenBrightness);
-            });
+            Ui.SignIn(_app, "resident@demo.test", "Demo1234!");
+            _app.WaitForPage<MainTabbedPage>();
+            float Brightness() => _app.Device.Run(() => Platform.CurrentActivity.Window.Attributes.ScreenBrightness);
 
-            // The device's setting is 128 of 255.
-            Assert.Equal(128 / 255.0, system, 3);
-            Assert.Equal(1f, raised);
-            Assert.Equal(system, restored, 3);
+            _app.Device.Run(() => NavigationManager.PushModalToRoot(new QrPassPage(LoginProvider.GetCurrentSite())));
+            _app.WaitForPage<QrPassPage>();
+            Assert.True(_app.Device.WaitFor(() => Brightness() == 1f, TimeSpan.FromSeconds(30)));
+
+            // Back to the device's setting, 128 of 255, once the page goes.
+            _app.Device.Run(() => NavigationManager.PopModal());
+            Assert.True(_app.Device.WaitFor(() => Math.Abs(Brightness() - 128 / 255f) < 0.001, TimeSpan.FromSeconds(30)));
         }
 
         private sealed record SentRequest(string Method, string Path, string DeviceInfo, string Language);
