@@ -1,4 +1,4 @@
-// Stand-in for the FFImageLoading namespace: nothing in it is used, this only lets `using FFImageLoading;` (DashboardPage.5/.15/.16) resolve.
+// Stand-in for the FFImageLoading namespace of FFImageLoading.Forms: empty, so that a `using FFImageLoading;` resolves; nothing in it is called.
 namespace FFImageLoading
 {
     internal static class ImageService

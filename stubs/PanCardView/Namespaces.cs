@@ -1,12 +1,5 @@
-// Stand-in for the PanCardView.Processors and PanCardView.Extensions namespaces: nothing in them is used; these only let the xmlns in RideSharingDetailPage.xaml and the using in SiteFinancialStatusPage.4.xaml.cs resolve.
+// Stand-in for the PanCardView.Processors namespace: nothing in it is used; it only lets the xmlns in RideSharingDetailPage.xaml resolve.
 namespace PanCardView.Processors
-{
-    internal static class NamespacePlaceholder
-    {
-    }
-}
-
-namespace PanCardView.Extensions
 {
     internal static class NamespacePlaceholder
     {

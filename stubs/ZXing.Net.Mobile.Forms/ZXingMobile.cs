@@ -1,4 +1,4 @@
-// Stand-in for the ZXing.Mobile namespace: nothing in it is used by 003; this only lets the `using ZXing.Mobile;` in RideSharingCreatePage.7.xaml.cs resolve. (004's BarcodeWriter/BitmapRenderer render Android bitmaps and are not provided here.)
+// Stand-in for the ZXing.Mobile namespace of ZXing.Net.Mobile.Forms: empty, so that a `using ZXing.Mobile;` in 003 resolves; the Android writer 004 uses (BarcodeWriter, BitmapRenderer) is in stubs/PlatformSdks.
 namespace ZXing.Mobile
 {
     internal static class NamespacePlaceholder

@@ -1,5 +1,6 @@
 // Namespaces the controls import that hold nothing yet (RepeaterView: Constants; IconableDatePicker,
-// IconableEditor: Controls; RoundedPicker: Core.Utility; ICameraManager: Common).
+// IconableEditor: Controls; RoundedPicker: Core.Utility; ChooseControl: Controllers,
+// CustomControls.ContentViewClasses).
 namespace Ixrolia.Constants
 {
 }
@@ -9,10 +10,6 @@ namespace Ixrolia.Controls
 }
 
 namespace Ixrolia.Core.Utility
-{
-}
-
-namespace Ixrolia.Common
 {
 }
 

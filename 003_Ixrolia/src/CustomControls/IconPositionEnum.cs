@@ -1,4 +1,3 @@
-using Ixrolia.Styles.CustomControls;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

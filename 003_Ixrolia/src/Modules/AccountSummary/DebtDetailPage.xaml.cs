@@ -62,7 +62,7 @@ namespace Ixrolia.Modules.AccountSummary
         }
 
         /// <summary>
-        /// One unpaid invoice of a category, the row of DebtDetailPage.2.xaml: icon, description,
+        /// One unpaid invoice of a category: icon, description,
         /// due date (red once past), amount; a tap opens its detail.
         /// </summary>
         private object CreateInvoiceItemView()
