@@ -7,6 +7,8 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using Ixrolia.CustomControls;
 using Ixrolia.Modules;
+using Ixrolia.Modules.Dashboard;
+using Ixrolia.Modules.Menu;
 using Ixrolia.Modules.Reservation;
 using Ixrolia.Modules.Reservation.Partials;
 using Ixrolia.Utility;
@@ -46,7 +48,7 @@ namespace Ixrolia.Tests
         }
 
         [Fact]
-        public void AFreeHourIsBookedThenListedInTheBookingsAndNoLongerFree()
+        public void AFreeHourBookedFromTheMenuIsListedInTheBookingsAndNoLongerFree()
         {
             var day = DateTime.Today.AddDays(3);
             var calendar = OpenCalendar("Tennis Court", day);
@@ -58,7 +60,7 @@ namespace Ixrolia.Tests
             var list = _app.WaitForPage<ReservationPage>();
             Assert.True(_app.Device.WaitFor(() => Texts(list).Contains("Tennis Court"), Wait));
             Assert.Contains(StatusOf(ReservationStatus.Approved), _app.Device.Run(() => Texts(list)));
-            Assert.Equal(2, _app.Device.Run(() => list.Navigation.NavigationStack.Count));
+            OverTheDashboard(list);
 
             calendar = OpenCalendar("Tennis Court", day, false);
             Assert.True(_app.Device.WaitFor(() => FreePlaces(calendar, "10:00") == "1", Wait));
@@ -120,7 +122,11 @@ namespace Ixrolia.Tests
             var list = _app.WaitForPage<ReservationPage>();
             Assert.True(_app.Device.WaitFor(() => Texts(list).Contains(StatusOf(ReservationStatus.Approved)), Wait));
             Assert.Equal((int)ReservationStatus.Approved, SaunaStatus());
+            OverTheDashboard(list);
         }
+
+        private void OverTheDashboard(ReservationPage list)
+            => Assert.Equal(new[] { typeof(DashboardPage), typeof(ReservationPage) }, _app.Device.Run(() => list.Navigation.NavigationStack.Select(p => p.GetType()).ToArray()));
 
         /// <summary>
         /// Answers the unpaid-dues question with Pay and fills in the payment page as the web view
@@ -159,11 +165,24 @@ namespace Ixrolia.Tests
         }
 
         /// <summary>
+        /// Signs in and opens the user's bookings from the dashboard's menu.
+        /// </summary>
+        private ReservationPage FromTheMenu()
+        {
+            Ui.SignIn(_app, Email, Password);
+            var dashboard = _app.WaitForPage<DashboardPage>();
+            View Bookings() => Ui.FindAll<View>(dashboard).FirstOrDefault(v => v.BindingContext is MenuItemDto { Type: MenuType.Reservation } && v.GestureRecognizers.Any());
+            Assert.True(_app.Device.WaitFor(() => Bookings() != null, Wait));
+            _app.Device.Run(() => ((TapGestureRecognizer)Bookings().GestureRecognizers.First()).SendTapped(Bookings()));
+            return _app.WaitForPage<ReservationPage>();
+        }
+
+        /// <summary>
         /// From the user's bookings: a new booking, the facility, then the day in its calendar.
         /// </summary>
         private ReservationCalendarPage OpenCalendar(string facility, DateTime day, bool signIn = true)
         {
-            var list = signIn ? SignInAndOpen<ReservationPage>(() => new ReservationPage()) : _app.WaitForPage<ReservationPage>();
+            var list = signIn ? FromTheMenu() : _app.WaitForPage<ReservationPage>();
             Run(((ReservationPageViewModel)list.BindingContext).NewReservationCommand);
             var facilities = _app.WaitForPage<FacilitiesPage>();
             Assert.True(_app.Device.WaitFor(() => Texts(facilities).Contains(facility), Wait));

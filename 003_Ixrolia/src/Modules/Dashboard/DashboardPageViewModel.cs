@@ -238,7 +238,7 @@ namespace Ixrolia.Modules.Dashboard
             MenuType.SiteFinancialStatus => new SiteFinancialStatusPage(),
             MenuType.Reports => new ReportsPage(),
             MenuType.SitePage => new SiteSpecificPage(menuItem),
-            MenuType.Reservation => new FacilitiesPage(),
+            MenuType.Reservation => new ReservationPage(),
             MenuType.CargoTracking => new ShipmentsPage(),
             MenuType.Survey => new SurveyPage(),
             MenuType.Visitor => new VisitorPage(),
