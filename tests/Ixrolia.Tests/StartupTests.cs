@@ -93,12 +93,14 @@ namespace Ixrolia.Tests
         }
 
         [Fact]
-        public void AnExpiredSessionLeadsBackToTheSignInPage()
+        public void ASessionTheServerRefusesAtTheStartShowsTheSignInPageAndSigningInGoesOn()
         {
             Ui.SignIn(_app, Email, Password);
             _app.WaitForPage<MainTabbedPage>();
+            var shownBefore = _app.Device.Shown.Count;
 
-            _app.Device.Run(() =>
+            // Tokens the server doesn't know (as after its restart), saved for the next start.
+            _app.Restart(() =>
             {
                 LoginProvider.ExpireAuthorizationTokenAndRefreshToken();
                 NavigationManager.SetToMainPage(new AppStartupPage());
@@ -106,6 +108,9 @@ namespace Ixrolia.Tests
 
             _app.WaitForPage<LoginPage>();
             Assert.False(_app.Device.Run(() => LoginProvider.IsLoggedIn()));
+            Ui.SignIn(_app, Email, Password, signOut: false);
+            _app.WaitForPage<MainTabbedPage>();
+            Assert.DoesNotContain(_app.Device.Shown.Skip(shownBefore), page => page is GlobalExceptionPage);
         }
 
         [Fact]

@@ -45,9 +45,10 @@ namespace Ixrolia.Tests
             app.WaitForPage<LoginPage>();
         }
 
-        public static void SignIn(AppFixture app, string credential, string password)
+        public static void SignIn(AppFixture app, string credential, string password, bool signOut = true)
         {
-            SignOut(app);
+            if (signOut)
+                SignOut(app);
             app.Device.Run(() =>
             {
                 var page = (LoginPage)app.Device.CurrentPage;

@@ -60,9 +60,10 @@ namespace Ixrolia.Core.Service
             {
                 if (!await RefreshToken(accessToken))
                 {
-                    // The session can't be renewed: the user signs in again.
+                    // The session can't be renewed: the user signs in again. SetToMainPage queues the swap
+                    // itself, ahead of what the caller does with the failure (a startup's error page).
                     await LoginProvider.Logout(true);
-                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() => NavigationManager.SetToMainPage(new AppStartupPage()));
+                    NavigationManager.SetToMainPage(new Modules.Login.LoginPage());
                     return new ServiceResult<T> { Success = false, Message = ReadMessage(content, statusCode) };
                 }
 
