@@ -64,6 +64,8 @@ namespace Xamarin.Forms.Platform.Android
         {
             if (e.PropertyName == nameof(Xamarin.Forms.Application.MainPage))
             {
+                // A new main page has no modals, as on Android, where it gets a new navigation model.
+                ((List<Page>)application.NavigationProxy.ModalStack).Clear();
                 Changed();
             }
         }
