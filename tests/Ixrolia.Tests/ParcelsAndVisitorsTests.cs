@@ -64,11 +64,11 @@ namespace Ixrolia.Tests
             var create = OpenCreatePage();
             Fill(create, name);
             Click(create, "Save");
-            Assert.Equal("ChooseShippingCompany", _app.Device.Run(() => Ui.FindAll<IconablePicker>(create).ElementAt(1).ErrorMessage));
+            Assert.Equal("Choose a shipping company", _app.Device.Run(() => Ui.FindAll<IconablePicker>(create).ElementAt(1).ErrorMessage));
             Assert.Same(create, _app.Device.CurrentPage);
 
             var list = Register(create, name);
-            Assert.True(_app.Device.WaitFor(() => Ui.Toast(list) == "PostCreatedSuccessfully", Wait));
+            Assert.True(_app.Device.WaitFor(() => Ui.Toast(list) == "Post created", Wait));
         }
 
         [Fact]
@@ -78,11 +78,11 @@ namespace Ixrolia.Tests
             var detail = TapRow<OutgoingShipmentDetailPage>(Register(OpenCreatePage(), name), name);
             Assert.True(_app.Device.WaitFor(() => ((OutgoingShipmentDetailViewModel)detail.BindingContext).HasStatusSend, Wait));
 
-            Click(detail, "Upgrade");
+            Click(detail, "Update");
             var update = _app.WaitForPage<OutgoingShipmentUpdatePage>();
             Assert.True(_app.Device.WaitFor(() => Ui.FindAll<Entry>(update).Any(x => x.Text == name), Wait));
             _app.Device.Run(() => Ui.FindAll<Entry>(update).First(x => x.Text == name).Text = name + " Jr.");
-            Click(update, "Upgrade");
+            Click(update, "Update");
 
             detail = TapRow<OutgoingShipmentDetailPage>(_app.WaitForPage<ShipmentsPage>(), name + " Jr.");
             Assert.True(_app.Device.WaitFor(() => Texts(detail).Contains(name + " Jr."), Wait));
@@ -111,9 +111,9 @@ namespace Ixrolia.Tests
             Assert.True(_app.Device.WaitFor(() => Rows(page).SequenceEqual(new[] { "Elif Şahin", "Can Öztürk" }), Wait));
 
             var texts = _app.Device.Run(() => Texts(page));
-            Assert.Contains("EstimatedDeliveryDate: 06.12.2026 15:00", texts);
-            Assert.Contains("ReleaseDate: 01.12.2026 22:40", texts);
-            Assert.Contains("PendingLogin", texts);
+            Assert.Contains("Expected date: 06.12.2026 15:00", texts);
+            Assert.Contains("Check-out date: 01.12.2026 22:40", texts);
+            Assert.Contains("Expected", texts);
         }
 
         /// <summary>

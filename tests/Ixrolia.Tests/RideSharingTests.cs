@@ -42,7 +42,7 @@ namespace Ixrolia.Tests
                     Type(Ui.FindAll<IconableEntry>(form).First(), "Ride to the airport");
                     Ui.FindAll<IconablePicker>(form).Single().OnItemSelected(Form(form).RideSharingTypes[1]);
                     Form(form).PublishCommand.Execute(null);
-                    Assert.Contains(Required, Texts(Field(form, "EnterStart")));
+                    Assert.Contains(Required, Texts(Field(form, "Enter the starting point")));
                     Assert.Equal(Required, Ui.FindAll<IconableTimePicker>(form).Single().ErrorMessage);
                 });
                 Assert.Same(form, _app.Device.CurrentPage);
@@ -60,8 +60,8 @@ namespace Ixrolia.Tests
             {
                 var form = NewRide();
                 _app.Device.Run(() => Type(Ui.FindAll<IconableEntry>(form).First(), "Weekly ride to the airport"));
-                PickPlace(form, "EnterStart", "Block A");
-                PickPlace(form, "EnterDestination", "Airport");
+                PickPlace(form, "Enter the starting point", "Block A");
+                PickPlace(form, "Enter the destination", "Airport");
                 _app.Device.Run(() =>
                 {
                     Ui.FindAll<IconablePicker>(form).Single().OnItemSelected(Form(form).RideSharingTypes[0]);
@@ -69,7 +69,7 @@ namespace Ixrolia.Tests
                     TapItem(form, monday);
                     TapItem(form, Form(form).RideTimes[2]);
                     Ui.FindAll<TransparentTimePicker>(form).First(x => x.BindingContext == monday).Time = new TimeSpan(8, 15, 0);
-                    TapLast(Ui.FindAll<Label>(form).First(x => x.BindingContext == monday && x.Text == "ApplyToAll"));
+                    TapLast(Ui.FindAll<Label>(form).First(x => x.BindingContext == monday && x.Text == "Apply to all"));
                     Type(Ui.FindAll<IconableEditor>(form).Single(), "Two seats free, no big luggage.");
                     Ui.FindAll<Syncfusion.SfNumericTextBox.XForms.SfNumericTextBox>(form).Single().Value = 75m;
                     TapItem(form, Form(form).Conditions.First(x => x.Title == "Pets allowed"));
@@ -123,12 +123,12 @@ namespace Ixrolia.Tests
             {
                 OpenBoard();
                 var detail = Open(0, MyRide);
-                Press(detail, "RemoveFromPublication");
+                Press(detail, "Unpublish");
                 Assert.True(_app.Device.WaitFor(() => Ui.FindAll<RemoveReasonPopup>(detail).Any(), Wait));
                 _app.Device.Run(() => Ui.FindAll<Button>(Ui.FindAll<RemoveReasonPopup>(detail).Single()).Single().SendClicked());
                 Assert.True(_app.Device.WaitFor(() => !Titles(0).Contains(MyRide) && Titles(1).Contains(MyRide), Wait));
 
-                Press(detail, "Republish");
+                Press(detail, "Publish again");
                 Assert.True(_app.Device.WaitFor(() => Titles(0).Contains(MyRide), Wait));
             }
             finally
@@ -153,7 +153,7 @@ namespace Ixrolia.Tests
                     Tap(Ui.FindAll<RadioCheckbox>(popup).First());
                     Ui.FindAll<Button>(popup).Single().SendClicked();
                 });
-                Assert.True(_app.Device.WaitFor(() => Texts(detail).Contains("FeedbackUnderReview"), Wait));
+                Assert.True(_app.Device.WaitFor(() => Texts(detail).Contains("Your report is under review."), Wait));
             }
             finally
             {

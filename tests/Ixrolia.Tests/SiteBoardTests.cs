@@ -104,7 +104,7 @@ namespace Ixrolia.Tests
                     Ui.FindAll<RadioCheckbox>(form).Skip(2).ToList().ForEach(Tap);
                     Ui.FindAll<GalleryControl>(form).Single().TakePhotoCommand.Execute(null);
                 });
-                TapSheetItem(form, x => x is Styles.Utility.DialogSource { Text1: "SelectFromGallery" });
+                TapSheetItem(form, x => x is Styles.Utility.DialogSource { Text1: "Choose from the gallery" });
                 Assert.True(_app.Device.WaitFor(() => ((AdCreatePageViewModel)form.BindingContext).Ad.Images.Count == 1, Wait));
 
                 _app.Device.Run(() => Ui.FindAll<IconableButton>(form).Last().Command.Execute(null));
@@ -181,7 +181,7 @@ namespace Ixrolia.Tests
                 // "Other" needs a description.
                 _app.Device.Run(() => Tap(Ui.FindAll<RadioCheckbox>(Ui.FindAll<ReportReasonPopup>(ad).Single()).Last()));
                 _app.Device.Run(() => Ui.FindAll<Button>(Ui.FindAll<ReportReasonPopup>(ad).Single()).Single().SendClicked());
-                Assert.True(_app.Device.WaitFor(() => Ui.Toast(ad) == "SelectReasonForReporting", Wait));
+                Assert.True(_app.Device.WaitFor(() => Ui.Toast(ad) == "Select a reason for reporting", Wait));
 
                 _app.Device.Run(() =>
                 {
@@ -189,7 +189,7 @@ namespace Ixrolia.Tests
                     Tap(Ui.FindAll<RadioCheckbox>(popup).First());
                     Ui.FindAll<Button>(popup).Single().SendClicked();
                 });
-                Assert.True(_app.Device.WaitFor(() => PopupTexts(ad).Contains("FeedbackUnderReview"), Wait));
+                Assert.True(_app.Device.WaitFor(() => PopupTexts(ad).Contains("Your report is under review."), Wait));
             }
             finally
             {
@@ -202,12 +202,12 @@ namespace Ixrolia.Tests
         /// </summary>
         private void UnpublishAndRepublish(Page detail, string title)
         {
-            Press(detail, "RemoveFromPublication");
+            Press(detail, "Unpublish");
             Assert.True(_app.Device.WaitFor(() => Ui.FindAll<RemoveReasonPopup>(detail).Any(), Wait));
             _app.Device.Run(() => Ui.FindAll<Button>(Ui.FindAll<RemoveReasonPopup>(detail).Single()).Single().SendClicked());
             Assert.True(_app.Device.WaitFor(() => !Titles(0).Contains(title) && Titles(1).Contains(title) && Board(1).ListType == BoardListType.ArchivePost, Wait));
 
-            Press(detail, "Republish");
+            Press(detail, "Publish again");
             Assert.True(_app.Device.WaitFor(() => Titles(0).Contains(title), Wait));
         }
 

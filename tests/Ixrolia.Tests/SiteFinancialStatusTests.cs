@@ -33,10 +33,10 @@ namespace Ixrolia.Tests
         [Fact]
         public void ThePageShowsOnlyTheTabsTheServerPermits()
         {
-            Assert.Equal(new[] { "AccountBalances", "AccountChart", "IncomeExpenseSituation", "InvoicesToBePaid" }, Tabs(Open("resident@demo.test")));
+            Assert.Equal(new[] { "Account balances", "Account chart", "Income and expenses", "Invoices to be paid" }, Tabs(Open("resident@demo.test")));
 
             var page = Open("member@demo.test");
-            Assert.Equal(new[] { "AccountBalances", "InvoicesToBePaid" }, Tabs(page));
+            Assert.Equal(new[] { "Account balances", "Invoices to be paid" }, Tabs(page));
             Assert.False(_app.Device.Run(() => AppContainer.Instance.Resolve<ISiteFinancialStatusService>().GetFinanceChart(3)).Result.Success);
         }
 

@@ -70,8 +70,8 @@ namespace Ixrolia.Tests
             var page = OpenRequests();
             var form = OpenForm(page);
             var title = "Lift stops between floors " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            foreach (var (field, value) in new[] { ("RequestType", "Fault"), ("DemandType", "Plumbing"), ("SubDemandType", "Leak"),
-                ("SecondSubDemandType", "Kitchen"), ("RelatedDepartment", "Technical"), ("Section", "Garden") })
+            foreach (var (field, value) in new[] { ("Request type", "Fault"), ("Topic", "Plumbing"), ("Sub-topic", "Leak"),
+                ("Detail", "Kitchen"), ("Department", "Technical"), ("Section", "Garden") })
                 Pick(form, field, value);
             _app.Device.Run(() =>
             {
@@ -150,7 +150,7 @@ namespace Ixrolia.Tests
         {
             _app.Device.Run(() => page.ToolbarItems.Single().Command.Execute(null));
             var form = _app.WaitForPage<TicketCreatePage>();
-            Assert.True(_app.Device.WaitFor(() => Picker(form, "RequestType").ItemsSource != null, TimeSpan.FromSeconds(10)));
+            Assert.True(_app.Device.WaitFor(() => Picker(form, "Request type").ItemsSource != null, TimeSpan.FromSeconds(10)));
             return form;
         }
 
@@ -162,7 +162,7 @@ namespace Ixrolia.Tests
 
         private TicketMessagesPage OpenThread(TicketDetailPage detail)
         {
-            Click(detail, "MessageManagement");
+            Click(detail, "Message the management");
             return _app.WaitForPage<TicketMessagesPage>();
         }
 
