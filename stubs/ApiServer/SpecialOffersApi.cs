@@ -26,6 +26,10 @@ namespace ApiServer
     {
         public string ExternalId { get; set; }
         public string Title { get; set; }
+        public string ShortName { get; set; }
+        public string ShortTitle { get; set; }
+        public string Description { get; set; }
+        public string MobileImageUrl { get; set; }
         public CampaignType MarketingType { get; set; }
         public bool IsCampaignOfTheMonth { get; set; }
         public int CategoryId { get; set; }
@@ -46,7 +50,8 @@ namespace ApiServer
     /// CampaignDto, CampaignDetailDto (Status 1 Used = applied, 2 NotUsed), VelledorLifeStatusDto and
     /// ExternalServiceDto as the app reads them.
     /// </summary>
-    public record CampaignResult(string ExternalId, CampaignType MarketingType, string Title, bool IsApplicable, ImageRecord Image, string PromoUrl);
+    public record CampaignResult(string ExternalId, CampaignType MarketingType, string Title, bool IsApplicable, ImageRecord Image, string PromoUrl,
+        string ShortName, string ShortTitle, string Description, string MobileImageUrl);
 
     public record CampaignDetailResult(string ExternalId, string Title, string Content, ImageRecord Image, string PromoUrl, string PromoCode,
         CampaignType Type, int Status, bool IsReferable);
@@ -128,7 +133,7 @@ namespace ApiServer
                     if (take > 0)
                         campaigns = campaigns.Take(take);
                     return Results.Json(campaigns.Select(c => new CampaignResult(c.ExternalId, c.MarketingType, c.Title,
-                        !offers.HasApplied(userId, c.ExternalId), c.Image, c.PromoUrl)).ToList());
+                        !offers.HasApplied(userId, c.ExternalId), c.Image, c.PromoUrl, c.ShortName, c.ShortTitle, c.Description, c.MobileImageUrl)).ToList());
                 }
             }).RequireBearer();
 
