@@ -16,6 +16,10 @@ namespace ApiServer
         public string Name { get; set; }
         public string Currency { get; set; }
         public ApplicationType Application { get; set; }
+        /// <summary>
+        /// Whether an apartment's debts are shown by category.
+        /// </summary>
+        public bool IsCategoryEnabled { get; set; } = true;
     }
 
     public class ApartmentRecord
@@ -104,6 +108,10 @@ namespace ApiServer
         public DateTime? DueDate { get; set; }
         public decimal Amount { get; set; }
         public decimal PaidAmount { get; set; }
+        /// <summary>
+        /// Handed over to enforcement (execution): listed apart, and not paid in the app.
+        /// </summary>
+        public bool IsExecution { get; set; }
     }
 
     public class ApiState

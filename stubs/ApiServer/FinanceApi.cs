@@ -41,6 +41,10 @@ namespace ApiServer
     {
         public List<PaymentRecord> Payments { get; set; } = new List<PaymentRecord>();
         public List<CardRecord> Cards { get; set; } = new List<CardRecord>();
+        /// <summary>
+        /// The late payment compensation of a month (30 days), as a share of the overdue amount, counted by the day.
+        /// </summary>
+        public decimal CompensationMonthlyRate { get; set; }
         public List<SentMessage> Outbox { get; } = new List<SentMessage>();
         /// <summary>
         /// Verification codes by conversation id.
@@ -98,13 +102,14 @@ namespace ApiServer
                     var profile = ProfileOf(state, http, apartment, profileExternalId);
                     if (profile == null)
                         return NotFound();
-                    var categories = InvoicesOf(state, profile.ApartmentId).Where(i => i.Amount > i.PaidAmount).GroupBy(i => i.CategoryName)
-                        .Select(g => new CategoryResult(g.Key, g.Key, g.Sum(i => i.Amount - i.PaidAmount), g.Any(IsOverdue), g.Max(i => i.DueDate),
-                            g.Select(i => new InvoiceResult(i.Guid, i.Description, i.DueDate, IsOverdue(i), i.Amount - i.PaidAmount)).ToList()))
-                        .ToList();
+                    var invoices = InvoicesOf(state, profile.ApartmentId).ToList();
+                    var debts = CategoriesOf(invoices.Where(i => i.Amount > i.PaidAmount && !i.IsExecution), i => i.Amount - i.PaidAmount);
+                    var executions = CategoriesOf(invoices.Where(i => i.Amount > i.PaidAmount && i.IsExecution), i => i.Amount - i.PaidAmount);
+                    var receivables = CategoriesOf(invoices.Where(i => i.PaidAmount > i.Amount), i => i.PaidAmount - i.Amount);
                     var type = profile.UserId != http.CurrentUser().Id ? 7 : profile.Type == ProfileType.Owner ? 3 : 2;
                     return Results.Json(new DebtDetailResult(ApartmentOf(state, profile).Guid, profile.Guid, NameOf(ApartmentOf(state, profile)), type,
-                        categories, new List<CategoryResult>(), new List<CategoryResult>(), categories.Sum(c => c.Balance), 0, 0, CurrencyOf(state, http), true));
+                        debts, receivables, executions, debts.Sum(c => c.Balance), receivables.Sum(c => c.Balance), executions.Sum(c => c.Balance),
+                        CurrencyOf(state, http), state.Sites.First(s => s.Id == profile.SiteId).IsCategoryEnabled));
                 }
             });
 
@@ -130,11 +135,11 @@ namespace ApiServer
                     var profile = ProfileOf(state, http, apartment, profileExternalId);
                     if (profile == null)
                         return NotFound();
-                    return Results.Json(EntriesOf(state, finance, profile.ApartmentId, startDate, endDate).GroupBy(e => e.Category).Select(g =>
+                    return Results.Json(EntriesOf(state, finance, profile.ApartmentId, startDate, endDate).GroupBy(e => (e.Category, e.IsExecution)).Select(g =>
                     {
                         var balance = 0m;
                         var rows = g.Select(e => new TransactionInvoiceResult(e.Guid, e.Date, e.DueDate, e.IsOverdue, e.Description, e.Amount, balance += e.Amount)).ToList();
-                        return new TransactionCategoryResult(g.Key, g.Key, balance, false, rows);
+                        return new TransactionCategoryResult(g.Key.Category, g.Key.Category, balance, g.Key.IsExecution, rows);
                     }).ToList());
                 }
             });
@@ -146,9 +151,13 @@ namespace ApiServer
                     var apartments = OwnProfiles(state, http).Concat(HirersOf(state, http)).Select(p => p.ApartmentId).ToHashSet();
                     var invoice = state.Invoices.FirstOrDefault(i => i.Guid == id && apartments.Contains(i.ApartmentId));
                     if (invoice != null)
+                    {
+                        var days = IsOverdue(invoice) ? (DateTime.Today - invoice.DueDate.Value.Date).Days : 0;
+                        var compensation = Math.Round((invoice.Amount - invoice.PaidAmount) * finance.CompensationMonthlyRate * days / 30, 2);
                         return Results.Json(new InvoiceDetailResult(invoice.Guid, false, invoice.DocumentDate, invoice.DueDate, IsOverdue(invoice), invoice.CategoryName,
-                            invoice.DocumentNo, invoice.Description, invoice.Amount, invoice.PaidAmount, invoice.Amount - invoice.PaidAmount, 0, 0,
+                            invoice.DocumentNo, invoice.Description, invoice.Amount, invoice.PaidAmount, invoice.Amount - invoice.PaidAmount + compensation, compensation, days,
                             invoice.PaidAmount > 0 && invoice.PaidAmount < invoice.Amount, false));
+                    }
                     var payment = finance.Payments.FirstOrDefault(p => p.Guid == id && apartments.Contains(InvoiceOf(state, p).ApartmentId));
                     if (payment == null)
                         return NotFound();
@@ -253,12 +262,12 @@ namespace ApiServer
         /// <summary>
         /// One line of an apartment's statement: an invoice (minus) or a payment of one (plus).
         /// </summary>
-        record Entry(string Guid, string Category, DateTime Date, DateTime? DueDate, bool IsOverdue, string Description, decimal Amount);
+        record Entry(string Guid, string Category, bool IsExecution, DateTime Date, DateTime? DueDate, bool IsOverdue, string Description, decimal Amount);
 
         static List<Entry> EntriesOf(ApiState state, FinanceState finance, int apartmentId, DateTime from, DateTime to) =>
-            InvoicesOf(state, apartmentId).Select(i => new Entry(i.Guid, i.CategoryName, i.DocumentDate, i.DueDate, IsOverdue(i), i.Description, -i.Amount))
+            InvoicesOf(state, apartmentId).Select(i => new Entry(i.Guid, i.CategoryName, i.IsExecution, i.DocumentDate, i.DueDate, IsOverdue(i), i.Description, -i.Amount))
                 .Concat(finance.Payments.Select(p => (Payment: p, Invoice: InvoiceOf(state, p))).Where(x => x.Invoice.ApartmentId == apartmentId)
-                    .Select(x => new Entry(x.Payment.Guid, x.Invoice.CategoryName, x.Payment.Date, null, false, x.Payment.Description, x.Payment.Amount)))
+                    .Select(x => new Entry(x.Payment.Guid, x.Invoice.CategoryName, x.Invoice.IsExecution, x.Payment.Date, null, false, x.Payment.Description, x.Payment.Amount)))
                 .Where(e => e.Date.Date >= from.Date && e.Date.Date <= to.Date)
                 .OrderBy(e => e.Date)
                 .ToList();
@@ -290,8 +299,15 @@ namespace ApiServer
         {
             var unpaid = InvoicesOf(state, p.ApartmentId).Where(i => i.Amount > i.PaidAmount).ToList();
             return new ApartmentDebtResult(ApartmentOf(state, p).Guid, p.Guid, NameOf(ApartmentOf(state, p)), profileName, profileType,
-                unpaid.Sum(i => i.Amount - i.PaidAmount), unpaid.Any(IsOverdue), false);
+                unpaid.Sum(i => i.Amount - i.PaidAmount), unpaid.Any(IsOverdue), unpaid.Any(i => i.IsExecution));
         }
+
+        /// <summary>
+        /// The invoices by category, each with the amount given (what is owed, or owed back).
+        /// </summary>
+        static List<CategoryResult> CategoriesOf(IEnumerable<InvoiceRecord> invoices, Func<InvoiceRecord, decimal> amount) =>
+            invoices.GroupBy(i => i.CategoryName).Select(g => new CategoryResult(g.Key, g.Key, g.Sum(amount), g.Any(IsOverdue), g.Max(i => i.DueDate),
+                g.Select(i => new InvoiceResult(i.Guid, i.Description, i.DueDate, IsOverdue(i), amount(i))).ToList())).ToList();
 
         static IEnumerable<InvoiceRecord> InvoicesOf(ApiState state, int apartmentId) => state.Invoices.Where(i => i.ApartmentId == apartmentId);
 

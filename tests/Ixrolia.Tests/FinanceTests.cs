@@ -19,7 +19,8 @@ namespace Ixrolia.Tests
     /// <summary>
     /// The finance tab: debts, a debt's detail and invoices, account transactions, payment and the
     /// card's verification code. The seed: apartment A-1 has November's dues (1,250, paid on 10
-    /// November) and December's (1,250, unpaid), both "Aidat".
+    /// November) and December's (1,250, unpaid), both "Aidat"; the neighbour's A-2 has September's
+    /// in execution.
     /// </summary>
     [Collection("App")]
     public sealed class FinanceTests
@@ -50,6 +51,15 @@ namespace Ixrolia.Tests
             Assert.Contains("Aidat", Texts(detail));
             Assert.Contains("December 2026 dues", Texts(detail));
             Assert.DoesNotContain("November 2026 dues", Texts(detail));
+        }
+
+        [Fact]
+        public void AnInvoiceInExecutionIsListedUnderItsOwnHeading()
+        {
+            var detail = OpenDebtDetail("neighbour@demo.test", "A-2");
+
+            Assert.True(_app.Device.WaitFor(() => Texts(detail).Contains("September 2026 dues"), TimeSpan.FromSeconds(10)));
+            Assert.Contains("In execution\nAidat", Texts(detail));
         }
 
         [Fact]
@@ -138,19 +148,19 @@ namespace Ixrolia.Tests
             Assert.True(IsVerified());
         }
 
-        private DebtStatusPage OpenFinanceTab()
+        private DebtStatusPage OpenFinanceTab(string email = "resident@demo.test", string apartment = "A-1")
         {
-            Ui.SignIn(_app, "resident@demo.test", "Demo1234!");
+            Ui.SignIn(_app, email, "Demo1234!");
             var main = _app.WaitForPage<MainTabbedPage>();
             _app.Device.Run(() => main.CurrentPage = main.Children.First(c => ((NavigationPage)c).RootPage is DebtStatusPage));
             var page = _app.WaitForPage<DebtStatusPage>();
-            Assert.True(_app.Device.WaitFor(() => Texts(page).Contains("A-1"), TimeSpan.FromSeconds(10)));
+            Assert.True(_app.Device.WaitFor(() => Texts(page).Contains(apartment), TimeSpan.FromSeconds(10)));
             return page;
         }
 
-        private DebtDetailPage OpenDebtDetail()
+        private DebtDetailPage OpenDebtDetail(string email = "resident@demo.test", string apartment = "A-1")
         {
-            Tap(OpenFinanceTab(), x => x is ApartmentDebtDto);
+            Tap(OpenFinanceTab(email, apartment), x => x is ApartmentDebtDto);
             var detail = _app.WaitForPage<DebtDetailPage>();
             Assert.True(_app.Device.WaitFor(() => Texts(detail).Contains("Aidat"), TimeSpan.FromSeconds(10)));
             Tap(detail, x => x is CategoryDto);
