@@ -13,7 +13,9 @@ namespace ApiServer
 {
     /// <summary>
     /// A bookable facility of a site, open from Opens to Closes o'clock in one-hour slots; a booking
-    /// takes 1 to MaxHours slots, and at most Capacity people are in it at a time.
+    /// takes 1 to MaxHours slots, and at most Capacity people are in it at a time. A daily one is
+    /// booked by whole days instead (from midnight, 1 to MaxHours of them); its calendar has one row,
+    /// at Opens.
     /// </summary>
     public class FacilityRecord
     {
@@ -27,6 +29,7 @@ namespace ApiServer
         public int Opens { get; set; }
         public int Closes { get; set; }
         public int MaxHours { get; set; } = 1;
+        public bool IsDaily { get; set; }
         public bool IsGuestAccepted { get; set; }
         public bool IsIdentityNumberRequired { get; set; }
         public bool CanPayWithDues { get; set; }
@@ -76,17 +79,23 @@ namespace ApiServer
 
         /// <summary>
         /// The 1..MaxHours long bookings from start that fit in the opening hours with room for
-        /// the people in each hour.
+        /// the people in each hour (for a daily facility: days from midnight, with room each day).
         /// </summary>
         public List<int> FittingHours(FacilityRecord facility, DateTime start, int people)
         {
             var fitting = new List<int>();
-            if (start.Minute != 0 || start.Second != 0 || start.Hour < facility.Opens)
+            if (start.Minute != 0 || start.Second != 0 || (facility.IsDaily ? start.Hour != 0 : start.Hour < facility.Opens))
                 return fitting;
-            for (var n = 1; n <= facility.MaxHours && start.Hour + n <= facility.Closes && FreeAt(facility, start.AddHours(n - 1)) >= people; n++)
+            for (var n = 1; n <= facility.MaxHours && (facility.IsDaily || start.Hour + n <= facility.Closes)
+                && FreeAt(facility, start.AddHours((n - 1) * HoursOf(facility))) >= people; n++)
                 fitting.Add(n);
             return fitting;
         }
+
+        /// <summary>
+        /// The hours of one step of a booking: a day for a daily facility.
+        /// </summary>
+        public static int HoursOf(FacilityRecord facility) => facility.IsDaily ? 24 : 1;
     }
 
     public record FacilityResult(string ExternalId, string Name, string Description, double Price, string Currency, int Capacity);
@@ -142,7 +151,7 @@ namespace ApiServer
                 lock (state.Gate)
                 {
                     var f = FacilityOf(state, id, http, users);
-                    return f == null ? NotFound("facility") : Results.Json(new FacilityDetailResult(f.ExternalId, f.Name, false, f.IsGuestAccepted,
+                    return f == null ? NotFound("facility") : Results.Json(new FacilityDetailResult(f.ExternalId, f.Name, f.IsDaily, f.IsGuestAccepted,
                         f.IsIdentityNumberRequired, f.AgreementUrl, f.CanPayWithDues, f.Price, f.Currency, f.InfoMessage, f.ImportantMessage, f.WarningMessage));
                 }
             });
@@ -154,7 +163,7 @@ namespace ApiServer
                 lock (state.Gate)
                 {
                     var f = FacilityOf(state, id, http, users);
-                    return f == null ? NotFound("facility") : Results.Json(Enumerable.Range(f.Opens, f.Closes - f.Opens)
+                    return f == null ? NotFound("facility") : Results.Json(Enumerable.Range(f.Opens, f.IsDaily ? 1 : f.Closes - f.Opens)
                         .Select(h => new WorkingHourResult($"{h:00}:00", Math.Max(0, state.FreeAt(f, day.AddHours(h))))).ToList());
                 }
             });
@@ -171,8 +180,9 @@ namespace ApiServer
                     var hours = state.FittingHours(f, start, personCount);
                     return hours.Count == 0
                         ? Results.BadRequest(new ErrorResult($"There is no room for {personCount} people at {start:HH:mm}."))
-                        : Results.Json(hours.Select(n => new TimeSlotResult(n, n == 1 ? "1 hour" : $"{n} hours", f.Price * n,
-                            $"{start:dd.MM.yyyy HH:mm} - {start.AddHours(n):HH:mm}")).ToList());
+                        : Results.Json(hours.Select(n => f.IsDaily
+                            ? new TimeSlotResult(n, n == 1 ? "1 day" : $"{n} days", f.Price * n, $"{start:dd.MM.yyyy} - {start.AddDays(n - 1):dd.MM.yyyy}")
+                            : new TimeSlotResult(n, n == 1 ? "1 hour" : $"{n} hours", f.Price * n, $"{start:dd.MM.yyyy HH:mm} - {start.AddHours(n):HH:mm}")).ToList());
                 }
             });
 
@@ -200,7 +210,7 @@ namespace ApiServer
                     var booking = new BookingRecord
                     {
                         ExternalId = Guid.NewGuid().ToString(), UserId = http.CurrentUser().Id, ProfileId = profile.Id, FacilityExternalId = f.ExternalId,
-                        Start = body.Date, Hours = body.Time, PersonCount = body.PersonCount, Guests = guests, Note = body.Note,
+                        Start = body.Date, Hours = body.Time * ReservationState.HoursOf(f), PersonCount = body.PersonCount, Guests = guests, Note = body.Note,
                         PaymentMethod = body.PaymentMethod, Price = f.Price * body.Time
                     };
                     var byCard = booking.Price > 0 && body.PaymentMethod == CreditCard;
@@ -292,9 +302,9 @@ namespace ApiServer
         {
             var f = state.Facilities.First(x => x.ExternalId == b.FacilityExternalId);
             return detail
-                ? new ReservationResult(b.ExternalId, f.Name, b.Status, b.Start, b.End, false, new FacilityInfoResult(f.Name, false, f.InfoMessage, f.WarningMessage, f.ImportantMessage),
+                ? new ReservationResult(b.ExternalId, f.Name, b.Status, b.Start, b.End, f.IsDaily, new FacilityInfoResult(f.Name, f.IsDaily, f.InfoMessage, f.WarningMessage, f.ImportantMessage),
                     b.Guests.Select(g => new GuestInfoResult(g.Name, g.Surname)).ToList(), b.Note)
-                : new ReservationResult(b.ExternalId, f.Name, b.Status, b.Start, b.End, false);
+                : new ReservationResult(b.ExternalId, f.Name, b.Status, b.Start, b.End, f.IsDaily);
         }
 
         static IResult NotFound(string what) => Results.NotFound(new ErrorResult($"The {what} was not found."));

@@ -220,5 +220,19 @@ namespace Ixrolia.Tests
             request.Headers.Add("ProfileId", "21");
             return _app.Server.SendAsync(request).Result;
         }
+
+        [Fact]
+        public void ADailyFacilityIsBookedForTheWholeDay()
+        {
+            var day = DateTime.Today.AddDays(7);
+            var create = Pick(OpenCalendar("Guest Flat", day), "10:00");
+            Run(((ReservationCreatePageViewModel)create.BindingContext).ReservationCreateCommand);
+
+            var list = _app.WaitForPage<ReservationPage>();
+            Assert.True(_app.Device.WaitFor(() => Texts(list).Contains("Guest Flat"), Wait));
+            var booking = Bookings("Guest Flat").Single();
+            Assert.Equal(day, booking.GetProperty("reservationStartDate").GetDateTime());
+            Assert.Equal(day.AddDays(1), booking.GetProperty("reservationEndDate").GetDateTime());
+        }
     }
 }
