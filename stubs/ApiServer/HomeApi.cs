@@ -32,6 +32,7 @@ namespace ApiServer
         public DateTime ModifyDate { get; set; }
         public ImageRecord Image { get; set; }
         public List<GalleryRecord> Galleries { get; set; } = new List<GalleryRecord>();
+        public List<AttachmentResult> Attachments { get; set; } = new List<AttachmentResult>();
     }
 
     public record InAppMessageItemRecord(ImageRecord Image, string Title, string Description, string DetailInformationText, string DetailInformationUrl);
@@ -59,7 +60,7 @@ namespace ApiServer
     public record NewsResult(string ExternalId, NewsType Type, string Subject, string Content, string TypeName, DateTime ModifyDate);
 
     public record NewsDetailResult(string ExternalId, NewsType Type, string Subject, string Content, string TypeName, DateTime ModifyDate,
-        ImageRecord Image, List<object> Attachments, List<GalleryRecord> Galleries);
+        ImageRecord Image, List<AttachmentResult> Attachments, List<GalleryRecord> Galleries);
 
     public record InAppMessageStatusBody(bool IsInterest);
 
@@ -114,7 +115,7 @@ namespace ApiServer
                 {
                     var n = home.News.FirstOrDefault(x => string.Equals(x.ExternalId, id, StringComparison.OrdinalIgnoreCase) && x.SiteId == SiteIdOf(http));
                     return n == null ? Results.Json(new ErrorResult("The announcement was not found."), statusCode: StatusCodes.Status404NotFound)
-                        : Results.Json(new NewsDetailResult(n.ExternalId, n.Type, n.Subject, n.Content, n.TypeName, n.ModifyDate, n.Image, new List<object>(), n.Galleries));
+                        : Results.Json(new NewsDetailResult(n.ExternalId, n.Type, n.Subject, n.Content, n.TypeName, n.ModifyDate, n.Image, n.Attachments, n.Galleries));
                 }
             }).RequireBearer();
 

@@ -1,14 +1,18 @@
+using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Ixrolia.Core.ViewModel;
+using Ixrolia.Entities;
 using Ixrolia.Modules.Gallery;
 using Ixrolia.Modules.NewsFeed.Models;
 using Ixrolia.Utility;
+using Xamarin.Essentials;
 
 namespace Ixrolia.Modules.NewsFeed
 {
     /// <summary>
-    /// A news item: its header, image and text; one with photos opens them in the gallery.
+    /// A news item: its header, image and text; one with photos opens them in the gallery, and its
+    /// attachments open in the browser.
     /// </summary>
     public class NewsFeedDetailPageViewModel : BaseViewModel
     {
@@ -19,6 +23,8 @@ namespace Ixrolia.Modules.NewsFeed
         public NewsDetailDto NewsDetail { get => _newsDetail; set => SetProperty(ref _newsDetail, value); }
 
         public ICommand GalleryCommand { get; set; }
+
+        public ICommand AttachmentCommand { get; set; }
 
         public NewsFeedDetailPageViewModel(string externalId, INewsFeedService service)
         {
@@ -36,6 +42,11 @@ namespace Ixrolia.Modules.NewsFeed
         protected override void InitCommands()
         {
             GalleryCommand = new CustomCommand(async () => await NavigationManager.NavigateTo(new GalleryPage(_externalId)));
+            AttachmentCommand = new CustomCommand(async e =>
+            {
+                if (e is AttachmentDto attachment && !string.IsNullOrEmpty(attachment.Url))
+                    await Launcher.OpenAsync(new Uri(attachment.Url));
+            });
         }
 
         private async Task GetNews()
