@@ -7,6 +7,7 @@ using Ixrolia.Modules;
 using Ixrolia.Modules.Ad;
 using Ixrolia.Modules.Help;
 using Ixrolia.Modules.Onboarding;
+using Ixrolia.Modules.Search;
 using Ixrolia.Modules.SiteBoard;
 using Ixrolia.Modules.SiteBoard.Models;
 using Ixrolia.Utility;
@@ -73,7 +74,7 @@ namespace Ixrolia.Tests
         }
 
         [Fact]
-        public void AnAdWithoutTitleGetsTheAppsCheckAndACompleteOneIsPreviewedAndPublished()
+        public void AnAdWithoutTitleGetsTheAppsCheckAndACompleteOneIsPreviewedPublishedAndUpdated()
         {
             var pictures = Path.Combine(_app.DeviceDirectory, "Pictures");
             Directory.CreateDirectory(pictures);
@@ -107,6 +108,14 @@ namespace Ixrolia.Tests
                 TapSheetItem(form, x => x is Styles.Utility.DialogSource { Text1: "SelectFromGallery" });
                 Assert.True(_app.Device.WaitFor(() => ((AdCreatePageViewModel)form.BindingContext).Ad.Images.Count == 1, Wait));
 
+                // The address is picked from the location search.
+                _app.Device.Run(() => Ui.FindAll<ChooseControl>(form).Single().ControlFocus());
+                var search = _app.WaitForPage<SearchPage>();
+                _app.Device.Run(() => Ui.FindAll<SearchBar>(search).Single().Text = "Block B");
+                Assert.True(_app.Device.WaitFor(() => ((SearchPageViewModel)search.BindingContext).Items.Count == 1, Wait));
+                _app.Device.Run(() => Ui.FindAll<ListView>(search).Single().NotifyRowTapped(0, null));
+                Assert.True(_app.Device.WaitFor(() => _app.Device.CurrentPage == form, Wait));
+
                 _app.Device.Run(() => Ui.FindAll<IconableButton>(form).Last().Command.Execute(null));
                 var preview = _app.WaitForPage<AdPreviewPage>();
                 var texts = _app.Device.Run(() => Ui.FindAll<Label>(preview).Select(x => x.Text).ToList());
@@ -114,11 +123,22 @@ namespace Ixrolia.Tests
                 Assert.Contains("Brass, with a bulb.", texts);
                 Assert.Contains("Electronics", texts);
                 Assert.Contains(texts, x => x != null && x.StartsWith("250") && x.EndsWith(" TRY"));
+                Assert.Contains("Demo Residence, Block B", texts);
 
                 Press(preview, "Publish");
                 Assert.True(_app.Device.WaitFor(() => Titles(1).Contains("Desk lamp"), Wait));
                 Assert.True(_app.Device.WaitFor(() => Titles(0).Contains("Desk lamp"), Wait));
                 Assert.StartsWith(_app.ApiUrl, Board(0).Posts.First(x => x.Title == "Desk lamp").Image.Url);
+
+                // The server keeps the address: the detail shows it, and an update keeps it.
+                Press(Open<AdPreviewPage>(1, "Desk lamp"), "UpdateAd");
+                var update = _app.WaitForPage<AdCreatePage>();
+                Assert.True(_app.Device.WaitFor(() => ((AdCreatePageViewModel)update.BindingContext).Ad.Location?.Value == "Demo Residence, Block B", Wait));
+                _app.Device.Run(() => Ui.FindAll<IconableButton>(update).Last().Command.Execute(null));
+                Press(_app.WaitForPage<AdPreviewPage>(), "Publish");
+                Assert.True(_app.Device.WaitFor(() => _app.Device.CurrentPage is SiteBoardPage, Wait));
+                var detail = Open<AdPreviewPage>(1, "Desk lamp");
+                Assert.True(_app.Device.WaitFor(() => Ui.FindAll<Label>(detail).Any(x => x.Text == "Demo Residence, Block B"), Wait));
             }
             finally
             {

@@ -4,6 +4,7 @@ using Ixrolia.Core.Base;
 using Ixrolia.Core.Validation;
 using Ixrolia.Entities;
 using Ixrolia.Globalization;
+using Ixrolia.Modules.RideSharing.Models;
 using MvvmHelpers;
 using Newtonsoft.Json;
 
@@ -18,7 +19,7 @@ namespace Ixrolia.Modules.Ad.Models
 		private bool _isFree;
 		private KeyValueDto _selectedCategory;
 		private KeyValueDto _selectedSalesType;
-		private KeyValueDto _location;
+		private LocationDto _location;
 
 		public string ExternalId { get; set; }
 		public string Title { get; set; }
@@ -28,7 +29,7 @@ namespace Ixrolia.Modules.Ad.Models
 		public decimal Price { get; set; }
 		public bool IsFree { get => _isFree; set => SetProperty(ref _isFree, value); }
 		public string Currency { get; set; }
-		public KeyValueDto Location { get => _location; set => SetProperty(ref _location, value); }
+		public LocationDto Location { get => _location; set => SetProperty(ref _location, value); }
 		public string UserName { get; set; }
 		public string PhoneNumber { get; set; }
 		public bool ShowContactInfo { get; set; }
