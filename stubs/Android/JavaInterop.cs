@@ -281,4 +281,16 @@ namespace Java.Interop
                 => new JniObjectReference(JniRuntime.Named(members.JniPeerTypeName + "." + encodedMember.Substring(0, encodedMember.IndexOf('.'))));
         }
     }
+
+    /// <summary>Names the Java method a managed method is exported as (Mono.Android.Export on a phone).</summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
+    public sealed class ExportAttribute : Attribute
+    {
+        public ExportAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
 }

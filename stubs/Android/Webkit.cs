@@ -1,4 +1,5 @@
-// Stands in for Android.Webkit (Mono.Android): a web view and the settings the renderers set on it; nothing is loaded.
+// Stands in for Android.Webkit (Mono.Android): a web view, the settings and script bridge the renderers set on it; nothing is loaded.
+using System;
 using Android.Content;
 
 namespace Android.Webkit
@@ -18,5 +19,16 @@ namespace Android.Webkit
         }
 
         public WebSettings Settings { get; } = new WebSettings();
+
+        /// <summary>No script runs here, so nothing calls the object.</summary>
+        public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName)
+        {
+        }
+    }
+
+    /// <summary>Marks a bridge object's method the page's script may call.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class JavascriptInterfaceAttribute : Attribute
+    {
     }
 }

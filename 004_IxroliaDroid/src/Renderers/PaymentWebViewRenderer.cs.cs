@@ -2,9 +2,11 @@ using System;
 using Android.Content;
 using Android.Webkit;
 using Ixrolia.CustomControls;
+using Ixrolia.Droid.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(PaymentWebView), typeof(PaymentWebViewRenderer))]
 namespace Ixrolia.Droid.Renderers
 {
     /// <summary>
