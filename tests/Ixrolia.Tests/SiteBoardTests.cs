@@ -131,7 +131,7 @@ namespace Ixrolia.Tests
                 Assert.StartsWith(_app.ApiUrl, Board(0).Posts.First(x => x.Title == "Desk lamp").Image.Url);
 
                 // The server keeps the address: the detail shows it, and an update keeps it.
-                Press(Open<AdPreviewPage>(1, "Desk lamp"), "UpdateAd");
+                Press(Open<AdPreviewPage>(1, "Desk lamp"), "Update ad");
                 var update = _app.WaitForPage<AdCreatePage>();
                 Assert.True(_app.Device.WaitFor(() => ((AdCreatePageViewModel)update.BindingContext).Ad.Location?.Value == "Demo Residence, Block B", Wait));
                 _app.Device.Run(() => Ui.FindAll<IconableButton>(update).Last().Command.Execute(null));
