@@ -59,7 +59,7 @@ namespace Ixrolia.CustomControls
             // left unchanged.
             if (newValue is string s && !string.IsNullOrEmpty(s) && int.TryParse(s, out int result) && result > 0)
             {
-                if (result > 99)
+                if (result > 99 || s == "+99")
                 {
                     control.IsVisible = true;
                     control.BadgeText = "+99";
