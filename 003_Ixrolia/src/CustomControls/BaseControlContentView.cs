@@ -575,7 +575,7 @@ namespace Ixrolia.CustomControls
                 var entry = (TransparentEntry)Control;
                 ((TransparentEntry)Control).IsPassword = !visibilityOffIcon.IsVisible;
                 entry.Focus();
-                // This is set before GoToState so that any later ControlAndSetVisualState keeps
+                // This is set before GoToState so that the next ControlAndSetVisualState keeps
                 // the entry enabled and focused.
                 IsToggleButton = true;
                 // The cursor moves to the end of the existing text. This is skipped for empty or
@@ -602,10 +602,11 @@ namespace Ixrolia.CustomControls
 		private void ControlAndSetVisualState(BaseControlContentView view)
 		{
 			// Precedence is toggle, then disabled, then invalid, then focused, then normal. After
-			// the show/hide toggle was tapped, this path always keeps Control enabled and the view
+			// the show/hide toggle was tapped, the next pass keeps Control enabled and the view
 			// in Focus, even when disabled or invalid.
 			if(IsToggleButton)
 			{
+				IsToggleButton = false;
 				Control.IsEnabled = true;
 				VisualStateManager.GoToState(view, "Focus");
 				return;
