@@ -156,7 +156,7 @@ namespace Ixrolia.CustomControls {
                 // is; setting ItemTemplate replaces it.
                 dynamicLabel.SetBinding(Label.TextProperty, "Name");
                 grid.Children.Add(dynamicLabel);
-                grid.Children.Add(dynamicLabel, 0, 1);
+                grid.Children.Add(new BoxView { BackgroundColor = Color.LightGray }, 0, 1);
                 container.View = grid;
                 return container;
             });
