@@ -107,10 +107,9 @@ namespace Ixrolia.CustomControls
             SKCanvas canvas = surface.Canvas;
 
             var minDimension = Math.Min(info.Width, info.Height);
-            var maxDimension = Math.Max(info.Width, info.Height);
-            // Shifts the square drawing area right by half the spare width, centring it in a wide
-            // canvas; a tall canvas is not shifted vertically.
-            canvas.Translate((maxDimension - minDimension) / 2, 0);
+            // Shifts the square drawing area by half the spare width or height, centring it in a
+            // wide or tall canvas.
+            canvas.Translate((info.Width - minDimension) / 2, (info.Height - minDimension) / 2);
 
             canvas.Clear();
             canvas.Save();
