@@ -201,6 +201,7 @@ namespace Ixrolia.CustomControls
                     // BarHeight. With barHeight 200 and a max of 60, a value of 30 gets height
                     // 100.
                     var maxValue = (double)source.Series.SelectMany(c => c.Items).Select(c => c.Value).DefaultIfEmpty().Max();
+                    if (maxValue == 0) maxValue = 1;
 
                     var firstChartValues = source.Series[0].Items;
                     var secondChartValues = source.Series[1].Items;
