@@ -79,7 +79,7 @@ namespace Ixrolia.CustomControls
         View CurrentFooter { get; set; }
         public bool IsPagingEnabled { get; set; }
 
-        public CustomListView() { }
+        public CustomListView() : this(ListViewCachingStrategy.RetainElement) { }
 
         public CustomListView([Parameter("CachingStrategy")] ListViewCachingStrategy strategy = ListViewCachingStrategy.RecycleElement) : base(strategy)
         {
@@ -100,8 +100,8 @@ namespace Ixrolia.CustomControls
 
         void CustomListView_ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            // CanExecute receives the event args, while Execute receives the tapped item.
-            if (e.Item != null && TappedCommand != null && TappedCommand.CanExecute(e))
+            // CanExecute and Execute both receive the tapped item.
+            if (e.Item != null && TappedCommand != null && TappedCommand.CanExecute(e.Item))
             {
                 TappedCommand.Execute(e.Item);
                 if (Device.RuntimePlatform == Device.Android)
@@ -149,7 +149,7 @@ namespace Ixrolia.CustomControls
 
                 if (listView.ItemsSource is INotifyCollectionChanged collection)
                 {
-                    var type = listView.ItemsSource.GetType().GetGenericTypeDefinition();
+                    var type = listView.ItemsSource.GetType().IsGenericType ? listView.ItemsSource.GetType().GetGenericTypeDefinition() : null;
                     // Only these two collection types are watched. Other sources refresh the empty
                     // state only when ItemsSource is reassigned.
                     if (type != null && (type == typeof(ObservableCollection<>) || type == typeof(ObservableRangeCollection<>)))
