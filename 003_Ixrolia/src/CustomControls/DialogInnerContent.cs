@@ -223,7 +223,7 @@ namespace Ixrolia.CustomControls
             IsDialogShowed = false;
             await Task.Delay(20);
             // OnDialogClosed fires before the hide animation, not after it.
-            Dialog.OnDialogClosed.Invoke();
+            Dialog.OnDialogClosed?.Invoke();
 
             var parentAnimationHide = new Xamarin.Forms.Animation();
 
