@@ -25,7 +25,7 @@ namespace Ixrolia.CustomControls
         public static readonly BindableProperty IsEditableProperty = BindableProperty.Create(nameof(IsEditable), typeof(bool), typeof(GalleryControl), default(bool), BindingMode.TwoWay);
         public bool IsEditable { get { return (bool)GetValue(IsEditableProperty); } set { SetValue(IsEditableProperty, value); } }
 
-        public readonly BindableProperty ButtonTextProperty = BindableProperty.Create(nameof(ButtonText), typeof(string), typeof(GalleryControl), AppResources.AddPhoto, BindingMode.TwoWay);
+        public static readonly BindableProperty ButtonTextProperty = BindableProperty.Create(nameof(ButtonText), typeof(string), typeof(GalleryControl), AppResources.AddPhoto, BindingMode.TwoWay);
         public string ButtonText { get { return (string)GetValue(ButtonTextProperty); } set { SetValue(ButtonTextProperty, value); } }
 
         public System.Windows.Input.ICommand SelectImageCommand { get; set; }
