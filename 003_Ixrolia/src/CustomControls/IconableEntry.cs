@@ -252,7 +252,7 @@ namespace Ixrolia.CustomControls
             // on a control created after the properties were set.
             _control.SetBinding(InputView.MaxLengthProperty, new Binding(nameof(MaxCharacterLimit), source: this));
             _control.SetBinding(InputView.KeyboardProperty, new Binding(nameof(KeyboardType), source: this));
-            _control.SetBinding(IsPasswordProperty, new Binding(nameof(IsPassword), source: this));
+            _control.SetBinding(Entry.IsPasswordProperty, new Binding(nameof(IsPassword), source: this));
             _control.SetBinding(ClassIdProperty, new Binding(nameof(ClassId), source: this));
             _control.SetBinding(Entry.HorizontalTextAlignmentProperty, new Binding(nameof(HorizontalTextAlignment), source: this));
 
