@@ -123,15 +123,15 @@ namespace Ixrolia.CustomControls
             }
             var repeater = (RepeaterView)bindableObject;
 
-            if (repeater.ItemsSource == null || repeater.ItemTemplate == null)
-                return;
-
             // Unhooks the old collection, so a replaced source no longer drives this view.
             if (oldValue is INotifyCollectionChanged oldObservableCollection)
                 oldObservableCollection.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
 
             if (newValue is INotifyCollectionChanged observableCollection)
                 observableCollection.CollectionChanged += repeater.OnItemsSourceCollectionChanged;
+
+            if (repeater.ItemsSource == null || repeater.ItemTemplate == null)
+                return;
 
             repeater.Content = null;
 
@@ -164,11 +164,11 @@ namespace Ixrolia.CustomControls
                 collectionLayout.Children.Add(child);
                 repeater.OnItemCreated(child);
             }
-            // The new layout is set on the main thread, after all children are built.
+            // The new layout is set after all children are built; the layout pass runs on the main thread.
+            repeater.Content = collectionLayout;
             Device.BeginInvokeOnMainThread(
                 () =>
                 {
-                    repeater.Content = collectionLayout;
                     repeater.UpdateChildrenLayout();
                     repeater.InvalidateLayout();
                 });
@@ -228,13 +228,19 @@ namespace Ixrolia.CustomControls
             };
 
             // Use of a DataTemplate and applying a Binding Context to that template.
-            ItemTemplate.SetValue(BindingContextProperty, o);
             // Templates are set on the template itself; a DataTemplateSelector picks a template
             // per item.
-            var content = ItemTemplate is DataTemplateSelector dataTemplateSelector ? dataTemplateSelector.SelectTemplate(o, this).CreateContent() : ItemTemplate.CreateContent();
+            var template = ItemTemplate is DataTemplateSelector dataTemplateSelector ? dataTemplateSelector.SelectTemplate(o, this) : ItemTemplate;
+            template.SetValue(BindingContextProperty, o);
+            var content = template.CreateContent();
             var view = (View)(content is View ? content : (content as ViewCell).View);
             if (itemSize != 0)
-                view.WidthRequest = itemSize;
+            {
+                if (ItemOrientation == StackOrientation.Horizontal)
+                    view.WidthRequest = itemSize;
+                else
+                    view.HeightRequest = itemSize;
+            }
             // Add Gesture Recognizer to the item.
             view.GestureRecognizers.Add(tapGestureRecognizer);
 
@@ -248,6 +254,8 @@ namespace Ixrolia.CustomControls
         /// </summary>
         void OnItemsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (ItemTemplate == null)
+                return;
 
             if (e.Action == NotifyCollectionChangedAction.Reset)
                 if (Content is StackLayout stackLayout)
