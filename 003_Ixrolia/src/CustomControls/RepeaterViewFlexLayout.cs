@@ -15,6 +15,7 @@ namespace Ixrolia.CustomControls
     public class RepeaterViewFlexLayout : ScrollView
     {
         public event RepeaterViewItemAddedEventHandler ItemCreated;
+        private INotifyCollectionChanged observedSource;
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(RepeaterViewFlexLayout), default(IEnumerable), BindingMode.TwoWay,
                 propertyChanged: OnItemsSourceChanged);
@@ -93,6 +94,12 @@ namespace Ixrolia.CustomControls
         {
             var repeater = (RepeaterViewFlexLayout)bindableObject;
 
+            if (repeater.observedSource != null)
+            {
+                repeater.observedSource.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
+                repeater.observedSource = null;
+            }
+
             if (repeater.ItemsSource == null || repeater.ItemTemplate == null)
                 return;
              
@@ -101,8 +108,11 @@ namespace Ixrolia.CustomControls
             if (oldValue is INotifyCollectionChanged observableOld)
                 observableOld.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
 
-            if (newValue is INotifyCollectionChanged observableNew)
+            if (repeater.ItemsSource is INotifyCollectionChanged observableNew)
+            {
                 observableNew.CollectionChanged += repeater.OnItemsSourceCollectionChanged;
+                repeater.observedSource = observableNew;
+            }
 
             // The old layout is dropped at once, and the new one is only attached after the queued
             // child additions run.
@@ -224,11 +234,12 @@ namespace Ixrolia.CustomControls
             if (ItemTemplate is DataTemplateSelector dataTemplateSelector)
             {
                 var itemTemplate = dataTemplateSelector.SelectTemplate(o, this);
+                itemTemplate.SetValue(BindableObject.BindingContextProperty, o);
                 view = itemTemplate.CreateContent();
             }
             else
             {
-                view = (View)ItemTemplate.CreateContent();
+                view = ItemTemplate.CreateContent();
             }
 
             // Templates can produce either a View or a ViewCell. A ViewCell is unwrapped to its
@@ -236,7 +247,10 @@ namespace Ixrolia.CustomControls
             var viewCell = view as View ?? ((ViewCell)view).View;
             if (itemSize != 0d)
             {
-                viewCell.WidthRequest = itemSize;
+                if (ItemOrientation == StackOrientation.Horizontal)
+                    viewCell.WidthRequest = itemSize;
+                else
+                    viewCell.HeightRequest = itemSize;
             }
 
             viewCell.GestureRecognizers.Add(tapRecognizer);
