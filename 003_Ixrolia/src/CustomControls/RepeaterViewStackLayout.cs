@@ -62,7 +62,7 @@ namespace Ixrolia.CustomControls
 
         /// <summary>
         /// Shared by ItemsSource and ItemTemplate, and it returns until both are set. Existing
-        /// children are not cleared first, so a second change appends another full set of children.
+        /// children are cleared first, so a second change rebuilds the full set of children.
         /// </summary>
         private static void OnItemsSourceChanged(BindableObject bindableObject, object oldValue, object newValue)
         {
@@ -76,9 +76,13 @@ namespace Ixrolia.CustomControls
             if (oldValue is INotifyCollectionChanged observableOld)
                 observableOld.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
 
-            if (newValue is INotifyCollectionChanged observableNew)
+            if (repeater.ItemsSource is INotifyCollectionChanged observableNew)
+            {
+                observableNew.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
                 observableNew.CollectionChanged += repeater.OnItemsSourceCollectionChanged;
+            }
 
+            repeater.Children.Clear();
             foreach (var item in repeater.ItemsSource)
             {
                 var view = repeater.CreateChildViewFor(item);
@@ -149,11 +153,12 @@ namespace Ixrolia.CustomControls
             if (ItemTemplate is DataTemplateSelector dataTemplateSelector)
             {
                 var itemTemplate = dataTemplateSelector.SelectTemplate(o, this);
+                itemTemplate.SetValue(BindableObject.BindingContextProperty, o);
                 view = itemTemplate.CreateContent();
             }
             else
             {
-                view = (View)ItemTemplate.CreateContent();
+                view = ItemTemplate.CreateContent();
             }
 
             // Templates can produce either a View or a ViewCell. A ViewCell is unwrapped to its
