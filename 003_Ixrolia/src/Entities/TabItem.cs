@@ -8,6 +8,7 @@ namespace Ixrolia.Entities {
 		private bool _isSelected;
 		private string _iconSource;
 		private int _badgeCount;
+		private string _badgeText = "0";
 
 		/// <summary>
 		/// Index raises no notification, unlike the other properties.
@@ -30,12 +31,18 @@ namespace Ixrolia.Entities {
 
 		public int BadgeCount {
 			get => _badgeCount;
-			set => SetProperty(ref _badgeCount, value);
+			set {
+				SetProperty(ref _badgeCount, value);
+				BadgeText = BadgeCount > 99 ? "+99" : BadgeCount.ToString();
+			}
 		}
 		/// <summary>
 		/// Counts above 99 show as "+99", e.g. 150 gives "+99". Lower values, including negatives,
 		/// print as they are.
 		/// </summary>
-		public string BadgeText => BadgeCount > 99 ? "+99" : BadgeCount.ToString();
+		public string BadgeText {
+			get => _badgeText;
+			private set => SetProperty(ref _badgeText, value);
+		}
 	}
 }
