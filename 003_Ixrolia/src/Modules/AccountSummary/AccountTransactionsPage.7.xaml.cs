@@ -12,13 +12,13 @@ namespace Ixrolia.Modules.AccountSummary
             return new DataTemplate(() =>
             {
                 var dayLabel = new Label();
-                dayLabel.SetBinding(Label.TextProperty, nameof(TransactionInvoiceDto.CreateDate));
+                dayLabel.SetBinding(Label.TextProperty, nameof(TransactionInvoiceDto.CreateDate), stringFormat: "{0:dd}");
 
                 var monthLabel = new Label();
-                monthLabel.SetBinding(Label.TextProperty, nameof(TransactionInvoiceDto.CreateDate));
+                monthLabel.SetBinding(Label.TextProperty, nameof(TransactionInvoiceDto.CreateDate), stringFormat: "{0:MMM}");
 
                 var yearLabel = new Label();
-                yearLabel.SetBinding(Label.TextProperty, nameof(TransactionInvoiceDto.CreateDate));
+                yearLabel.SetBinding(Label.TextProperty, nameof(TransactionInvoiceDto.CreateDate), stringFormat: "{0:yyyy}");
 
                 var dateStack = new StackLayout
                 {
