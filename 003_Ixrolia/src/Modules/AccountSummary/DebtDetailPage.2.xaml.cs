@@ -43,13 +43,13 @@ namespace Ixrolia.Modules.AccountSummary
         }
 
         /// <summary>
-        /// Returning true consumes the back press, so the platform's default back navigation does
-        /// not run here; only the analytics close event is recorded.
+        /// Records the analytics close event, then lets the base handling perform the default
+        /// back navigation.
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
             Analytics.ClosePage<AnalyticsPage>((AppResources.BillAccountSummaryPage, AppResources.Debt, AppResources.Debt), false);
-            return true;
+            return base.OnBackButtonPressed();
         }
     }
 }
