@@ -42,7 +42,7 @@ namespace Ixrolia.Modules.BoardMessage
                         // scrolling; each added item in a batch waits again, so the view ends on
                         // the last one.
                         await Task.Delay(50);
-                        sfChat.ScrollToMessage(chatItem);
+                        sfChat?.ScrollToMessage(chatItem);
                     }
                 }
             }
