@@ -23,6 +23,6 @@ namespace Ixrolia.Modules.Contacts.Models
 		public string NameSort => !string.IsNullOrWhiteSpace(FullName) ? FullName[0].ToString().ToUpper() : "?";
 
 		[JsonIgnore]
-		public bool HasPhoneNumber => PhoneNumberList == null || !PhoneNumberList.Any();
+		public bool HasPhoneNumber => PhoneNumberList != null && PhoneNumberList.Any();
 	}
 }
