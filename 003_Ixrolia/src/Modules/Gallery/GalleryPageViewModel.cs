@@ -125,6 +125,7 @@ namespace Ixrolia.Modules.Gallery
                         item.IsSelected = item.Index == rowCount;
 
 
+                    if (Galleries != null)
                     foreach (var gal in Galleries)
                     {
                         // Three-column width splits the device width minus 28 into thirds; a
