@@ -36,12 +36,12 @@ namespace Ixrolia.Modules.Register
             // Builds a two-level list: one entry per distinct site name, in first-seen order, each
             // holding profile entries of (profile name, matching items). A null item or null site
             // name falls under the null-named site. The inner step makes one profile entry per
-            // item, not per distinct profile, so two items sharing a profile yield two entries.
+            // distinct profile name, in first-seen order, so items sharing a profile share one entry.
             siteList.ItemsSource = list.Select(b => b?.SiteName).Distinct()
                .Select((first, i) => new { List = list.Where(b => b?.SiteName == first), Index = i })
-               .Select(group => new Tuple<string, IEnumerable<object>>(group.List?.FirstOrDefault()?.SiteName, group.List.Select((first, i) => new
+               .Select(group => new Tuple<string, IEnumerable<object>>(group.List?.FirstOrDefault()?.SiteName, group.List.Select(b => b?.ProfileName).Distinct().Select((first, i) => new
                {
-                   List = group.List.Where(b => b?.ProfileName == first?.ProfileName),
+                   List = group.List.Where(b => b?.ProfileName == first),
                    Index = i
                }).Select(profileGroup => new Tuple<string, IEnumerable<object>>(profileGroup.List?.FirstOrDefault()?.ProfileName, profileGroup.List.OfType<object>()))));
             this.provider = provider;
