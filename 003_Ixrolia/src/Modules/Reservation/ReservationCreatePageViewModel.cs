@@ -174,6 +174,7 @@ namespace Ixrolia.Modules.Reservation
             // The facility must load first, because GetTimeSlots reads CurrentFacility.ExternalId
             // and the SelectedDate that GetFacilityDetail may adjust.
             await LoadInitData(true, GetFacilityDetail);
+            if (CurrentFacility == null) return;
             await LoadInitData(true, () => GetTimeSlots(true));
             if (CurrentFacility != null)
             {
@@ -313,6 +314,7 @@ namespace Ixrolia.Modules.Reservation
         public async Task GetFacilityDetail()
         {
             ServiceResult<FacilityDetailDto> result = await ReservationService.GetFacility(FacilityExternalId);
+            await ControlServiceResult(result, true);
             if (result.Success && result.Data != null)
             {
                 CurrentFacility = result.Data;
