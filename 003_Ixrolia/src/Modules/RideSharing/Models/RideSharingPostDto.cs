@@ -52,9 +52,9 @@ namespace Ixrolia.Modules.RideSharing.Models
                 { new StringContent(IsFree.ToString(), Encoding.UTF8, "application/json"), "IsFree" },
                 { new StringContent(Price.ToString(), Encoding.UTF8, "application/json"), "Price" },
                 { new StringContent(ShowContactInfo.ToString(), Encoding.UTF8, "application/json"), "ShowContactInfo" },
-                { new StringContent(OwnerUserName, Encoding.UTF8, "application/json"), "OwnerUserName" },
-                { new StringContent(OwnerPhoneNumber, Encoding.UTF8, "application/json"), "OwnerPhoneNumber" },
-                { new StringContent(Description, Encoding.UTF8, "application/json"), "Description" },
+                { new StringContent(OwnerUserName ?? string.Empty, Encoding.UTF8, "application/json"), "OwnerUserName" },
+                { new StringContent(OwnerPhoneNumber ?? string.Empty, Encoding.UTF8, "application/json"), "OwnerPhoneNumber" },
+                { new StringContent(Description ?? string.Empty, Encoding.UTF8, "application/json"), "Description" },
             };
             // Date is formatted with the tr-TR culture, so its text does not depend on the device
             // culture.
