@@ -47,6 +47,9 @@ namespace Ixrolia.Modules.Shipment
 
             SaveCommand = new CustomCommand(async () =>
             {
+                if (OutgoingShipment == null)
+                    return;
+
                 // Form fields are copied into the post values before validation, so IsValid checks
                 // what will be sent.
                 OutgoingShipment.FillPostValues();
