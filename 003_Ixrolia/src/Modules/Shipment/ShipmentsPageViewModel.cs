@@ -106,7 +106,10 @@ namespace Ixrolia.Modules.Shipment
                 if(SelectedTabIndex < TabItems.Count && SelectedTabIndex >= 0)
                 {
                     if(SelectedTabIndex != SelectedTabItem.Index)
+                    {
                         SelectedTabItem = TabItems.FirstOrDefault(x => x.Index == SelectedTabIndex) ;
+                        SetToolbarItem();
+                    }
                 }                
             }           
         }
