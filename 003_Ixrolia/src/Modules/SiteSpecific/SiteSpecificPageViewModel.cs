@@ -174,15 +174,17 @@ namespace Ixrolia.Modules.SiteSpecific
 
         public async Task GetChildPagesItem()
         {
-            // SelectedTabIndex is read when the request starts; the result is stored under the
-            // index held when it returns.
-            var result = await Service.GetChildPagesItem(ChildPages[SelectedTabIndex]?.PageExternalId);
+            // SelectedTabIndex is read when the request starts; the result is stored under that
+            // same index and shown only if it is still selected when the request returns.
+            var index = SelectedTabIndex;
+            var result = await Service.GetChildPagesItem(ChildPages[index]?.PageExternalId);
 
             await ControlServiceResult(result, true);
             if (result.Success)
             {
-                ChildPages[SelectedTabIndex].ChildItem = result.Data;
-                ActiveChildData = result.Data; 
+                ChildPages[index].ChildItem = result.Data;
+                if (SelectedTabIndex == index)
+                    ActiveChildData = result.Data; 
             }
         }
     }
