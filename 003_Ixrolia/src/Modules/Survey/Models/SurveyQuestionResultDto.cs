@@ -28,7 +28,7 @@ namespace Ixrolia.Modules.Survey.Models
                     var sum = value.Sum(x => x.Percentage);
 
                     // Only a shortfall is corrected. A sum above 100 is shown as it is.
-                    var hasDefect = sum < 100.00M;
+                    var hasDefect = sum > 0 && sum < 100.00M;
                     var maxDecimalPart = value.Max(x => x.PercentageDecimalPart);
                     var isDefectApplied = false;
 
