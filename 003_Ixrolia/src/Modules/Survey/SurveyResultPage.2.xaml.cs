@@ -65,10 +65,16 @@ namespace Ixrolia.Modules.Survey
                 ItemTemplate = new DataTemplate(typeof(AttachmentItemTemplate))
             };
             attachmentList.SetBinding(IsVisibleProperty, "SurveyResult.HasAttachment");
-            // SelectionChangedCommand fires on every selection change; with Single mode the list
-            // keeps the last item selected, so tapping that same attachment again raises no change
-            // and does not reopen it.
+            // SelectionChangedCommand fires on every selection change and receives the selected
+            // attachment; the selection is cleared afterwards so tapping the same attachment again
+            // raises a new change and reopens it.
             attachmentList.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, "AttachmentCommand");
+            attachmentList.SetBinding(SelectableItemsView.SelectionChangedCommandParameterProperty, new Binding(nameof(SelectableItemsView.SelectedItem), source: attachmentList));
+            attachmentList.SelectionChanged += (sender, args) =>
+            {
+                if (attachmentList.SelectedItem != null)
+                    attachmentList.SelectedItem = null;
+            };
             attachmentList.SetBinding(ItemsView.ItemsSourceProperty, "SurveyResult.Attachments");
 
             var questionsLayout = new StackLayout();
