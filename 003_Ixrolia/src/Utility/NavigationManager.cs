@@ -129,7 +129,7 @@ namespace Ixrolia.Utility
                 {
                     if(popToRoot) Device.BeginInvokeOnMainThread(async () => await currentNavigationPage.Navigation.PopToRootAsync());
                     Device.BeginInvokeOnMainThread(async () => await currentNavigationPage.Navigation.PushAsync(targetPage));
-                    if (beforePage != null) Device.BeginInvokeOnMainThread(() => currentNavigationPage.Navigation.InsertPageBefore(targetPage, beforePage));
+                    if (beforePage != null) Device.BeginInvokeOnMainThread(() => currentNavigationPage.Navigation.InsertPageBefore(beforePage, targetPage));
                 }
                 NavigationCompleted = true;
             }
