@@ -73,9 +73,9 @@ namespace Java.Lang
     }
 
     /// <summary>In Mono.Android a Java exception is a .NET exception too.</summary>
-    public class Throwable : Exception, IJavaObject, IJavaPeerable
+    public class Throwable : System.Exception, IJavaObject, IJavaPeerable
     {
-        Throwable(Exception exception) : base(exception.Message, exception)
+        protected Throwable(System.Exception exception) : base(exception.Message, exception)
         {
             Handle = JniRuntime.Add(this);
         }
@@ -89,7 +89,15 @@ namespace Java.Lang
         }
 
         /// <summary>The exception as Java sees it: a Throwable, or a Java throwable that carries the .NET one (InnerException).</summary>
-        public static Throwable FromException(Exception e) => e as Throwable ?? new Throwable(e);
+        public static Throwable FromException(System.Exception e) => e as Throwable ?? new Throwable(e);
+    }
+
+    /// <summary>java.lang.Exception, as a failure listener gets it.</summary>
+    public class Exception : Throwable
+    {
+        protected Exception(System.Exception exception) : base(exception)
+        {
+        }
     }
 
     public class Enum : Object

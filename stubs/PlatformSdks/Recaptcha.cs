@@ -6,9 +6,16 @@ namespace Android.Gms.Tasks
         void OnSuccess(Java.Lang.Object result);
     }
 
+    public interface IOnFailureListener
+    {
+        void OnFailure(Java.Lang.Exception e);
+    }
+
     public abstract class Task : Java.Lang.Object
     {
         public abstract Task AddOnSuccessListener(IOnSuccessListener listener);
+
+        public abstract Task AddOnFailureListener(IOnFailureListener listener);
     }
 }
 

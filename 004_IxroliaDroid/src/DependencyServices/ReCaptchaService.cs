@@ -20,30 +20,51 @@ namespace Ixrolia.Droid.DependencyServices
         public TaskCompletionSource<string> _tcsWebView;
         public Task<string> Verify()
         {
-            _tcsWebView = new TaskCompletionSource<string>();
+            var tcs = new TaskCompletionSource<string>();
+            _tcsWebView = tcs;
             try
             {
                 var main = Xamarin.Essentials.Platform.CurrentActivity as MainActivity;
                 if(main != null)
                 {
-                    // The client is owned by MainActivity; only a success listener is attached,
+                    // The client is owned by MainActivity; success and failure listeners are attached,
                     // using the custom action "submit".
                     main.ReCaptchaClient?.ExecuteTask(RecaptchaAction.Custom("submit")).AddOnSuccessListener(new OnSuccessListener(result =>
                     {
                         System.Console.WriteLine(result);
                         // The token string from the reCAPTCHA client completes the task.
-                        _tcsWebView.SetResult(result.ToString());
+                        tcs.TrySetResult(result.ToString());
+                    })).AddOnFailureListener(new OnFailureListener(e =>
+                    {
+                        System.Console.WriteLine(e);
+                        tcs.TrySetResult(null);
                     }));
                 }
-             
+                if (main?.ReCaptchaClient == null)
+                    tcs.TrySetResult(null);
 
-                return _tcsWebView.Task;
+                return tcs.Task;
             }
             catch (System.Exception ex)
             {
 
                 System.Console.WriteLine(ex);
                 return null;
+            }
+        }
+
+        private class OnFailureListener : Java.Lang.Object, IOnFailureListener
+        {
+            private readonly Action<Java.Lang.Exception> _onFailure;
+
+            public OnFailureListener(Action<Java.Lang.Exception> onFailure)
+            {
+                _onFailure = onFailure;
+            }
+
+            public void OnFailure(Java.Lang.Exception e)
+            {
+                _onFailure?.Invoke(e);
             }
         }
     }
