@@ -59,14 +59,15 @@ namespace Ixrolia.Droid.Renderers
 
             if (topView == null && viewAtIndex != null)
             {
-                // The first child ever seen becomes the reference, compared by view identity.
+                // The first child ever seen is kept as a reference.
                 topView = viewAtIndex;
             }
 
-            // Sticks once that reference view has moved up past the threshold, or once a different
-            // view is first. Because RecyclerView reuses views, identity can change through
-            // recycling.
-            if ((viewAtIndex?.Top <= -pixels && viewAtIndex == topView) || viewAtIndex != topView)
+            // Sticks once the first item has moved up past the threshold, or once a later item is
+            // first. Because RecyclerView reuses views, the adapter position is compared, not the
+            // view identity.
+            var isFirstItem = viewAtIndex != null && recyclerView.GetChildAdapterPosition(viewAtIndex) == 0;
+            if ((viewAtIndex?.Top <= -pixels && isFirstItem) || (viewAtIndex != null && !isFirstItem))
             {
                 if (!stickyShown)
                 {
