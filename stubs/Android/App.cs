@@ -99,7 +99,7 @@ namespace Android.App
 
 namespace Android.App
 {
-    public class AlertDialog : Java.Lang.Object
+    public class AlertDialog : Java.Lang.Object, IDialogInterface
     {
         public AlertDialog(Context context)
         {
@@ -145,8 +145,24 @@ namespace Android.App
 
     public class TimePickerDialog : AlertDialog
     {
+        readonly EventHandler<TimeSetEventArgs> callBack;
+        readonly int hourOfDay;
+        readonly int minute;
+
         public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context)
         {
+            this.callBack = callBack;
+            this.hourOfDay = hourOfDay;
+            this.minute = minute;
+        }
+
+        /// <summary>The dialog's own button handling: the positive button hands the time to the time-set callback.</summary>
+        public void OnClick(IDialogInterface dialog, int which)
+        {
+            if (which == (int)Android.Content.DialogButtonType.Positive)
+            {
+                callBack?.Invoke(this, new TimeSetEventArgs(hourOfDay, minute));
+            }
         }
 
         public virtual void OnTimeChanged(Android.Widget.TimePicker view, int hourOfDay, int minute)

@@ -54,8 +54,14 @@ namespace Android.Content
         Positive = -1
     }
 
+    public interface IDialogInterface
+    {
+    }
+
     public class DialogClickEventArgs : EventArgs
     {
+        /// <summary>The button clicked (DialogButtonType).</summary>
+        public int Which { get; }
     }
 
     public class Intent

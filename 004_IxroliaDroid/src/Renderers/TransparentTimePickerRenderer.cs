@@ -142,8 +142,12 @@ namespace Ixrolia.Droid.Renderers
         }
         void OnOk(object sender, DialogClickEventArgs e)
         {
-            // Both buttons only drop focus; the time itself is written by UpdateDuration through
-            // the dialog's time-set callback.
+            // The button replaces the dialog's own handling, so the click is handed back to the
+            // dialog, whose time-set callback (UpdateDuration) writes the time.
+            if (sender is TimePickerDialog dialog)
+            {
+                dialog.OnClick(dialog, e.Which);
+            }
             _element.Unfocus();
         }
         void OnCancel(object sender, DialogClickEventArgs e)
