@@ -177,9 +177,8 @@ namespace Ixrolia.CustomControls {
         /// <param name="item"></param>
         private void SetGenericValue(object item) {
             if (ValidatableObject != null) {
-                // GetGenericTypeDefinition throws when the bound object's type is not generic, so
-                // ValidatableObject must be a constructed generic type, not just any object.
-                if (ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
+                // Only a ValidatableProperty<> is written; any other bound object is skipped.
+                if (ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
                     var validPropertyType = ValidatableObject.GetType();
                     var valuePropertyInfo = validPropertyType.GetProperty("Value");
                     if (valuePropertyInfo != null) {
@@ -214,7 +213,7 @@ namespace Ixrolia.CustomControls {
             object item = null;
             if (ValidatableObject != null) {
 
-                if (ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
+                if (ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
                     var validPropertyType = ValidatableObject.GetType();
                     var valuePropertyInfo = validPropertyType.GetProperty("Value");
                     if (valuePropertyInfo != null) {
@@ -233,8 +232,8 @@ namespace Ixrolia.CustomControls {
 
             if (ValidatableObject != null) {
                 // The same generic-type rule as in SetGenericValue applies; a non-generic object
-                // throws here.
-                if (ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
+                // is skipped here.
+                if (ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
                     var validPropertyType = ValidatableObject.GetType();
                     // Validate runs before the animation choice so IsValid and ErrorMessage, bound
                     // in ValidationChanged, show the result of this check as the field settles.

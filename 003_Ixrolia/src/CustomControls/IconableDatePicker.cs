@@ -54,10 +54,9 @@ namespace Ixrolia.CustomControls
             var controller = new TransparentDatePicker();
             controller.Unfocused += (s, e) =>
             {
-                // GetGenericTypeDefinition throws on a non-generic type, so the bound object must
-                // be a constructed generic type; this check runs before the Validate lookup.
+                // A non-generic bound object is skipped; this check runs before the Validate lookup.
                 if (ValidatableObject != null &&
-                    ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+                    ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
                 {
                     Type vt = ValidatableObject.GetType();
 

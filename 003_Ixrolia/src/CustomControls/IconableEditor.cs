@@ -58,10 +58,9 @@ namespace Ixrolia.CustomControls
 
             controller.Unfocused += (s, e) =>
             {
-                // GetGenericTypeDefinition throws if ValidatableObject is not generic, so only
-                // ValidatableProperty<> instances reach the Validate call.
+                // Only ValidatableProperty<> instances reach the Validate call.
                 if (ValidatableObject != null &&
-                    ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+                    ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
                 {
                     Type vt = ValidatableObject.GetType();
 

@@ -178,7 +178,7 @@ namespace Ixrolia.CustomControls
         {
             // Validate is found and invoked by name through reflection, with no arguments.
             if (ValidatableObject != null &&
-                ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
+                ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
             )
             {
                 var type = ValidatableObject.GetType();
@@ -201,7 +201,7 @@ namespace Ixrolia.CustomControls
         private void SetGenericValue(object item)
         {
             if (ValidatableObject != null &&
-                ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
+                ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
             )
             {
                 var type = ValidatableObject.GetType();
@@ -244,7 +244,7 @@ namespace Ixrolia.CustomControls
         {
             object value = null;
             if (ValidatableObject != null &&
-                ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
+                ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
             )
             {
                 var type = ValidatableObject.GetType();
