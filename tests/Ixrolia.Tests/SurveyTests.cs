@@ -68,6 +68,8 @@ namespace Ixrolia.Tests
             var result = _app.WaitForPage<SurveyResultPage>();
             Assert.True(_app.Device.WaitFor(() => Texts(result).Contains("2/3 66.67"), TimeSpan.FromSeconds(10)), string.Join(" | ", Texts(result)));
             Assert.Contains("1/3 33.33", Texts(result));
+            // A question no one answered shows no share at all, not a made-up 100.
+            Assert.Equal(2, Texts(result).Count(x => x == "0/0 0"));
         }
 
         [Fact]
