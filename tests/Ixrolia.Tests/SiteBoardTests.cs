@@ -127,6 +127,8 @@ namespace Ixrolia.Tests
 
                 Press(preview, "Publish");
                 Assert.True(_app.Device.WaitFor(() => Titles(1).Contains("Desk lamp"), Wait));
+                // My board is shown, and the board tab the ad was written from is back at its list.
+                Assert.True(_app.Device.WaitFor(() => ((NavigationPage)Tabs().Children[0]).Navigation.NavigationStack.Count == 1, Wait));
                 Assert.True(_app.Device.WaitFor(() => Titles(0).Contains("Desk lamp"), Wait));
                 Assert.StartsWith(_app.ApiUrl, Board(0).Posts.First(x => x.Title == "Desk lamp").Image.Url);
 
