@@ -152,7 +152,7 @@ namespace Ixrolia.CustomControls
                         HorizontalOptions = LayoutOptions.Center,
                         VerticalOptions = LayoutOptions.Center,
                         Margin = new Thickness(20)
-                    } as View : dialog.HeaderTemplate.CreateContent() as View;
+                    } : dialog.HeaderTemplate.CreateContent() as View;
 
                 ModalLayout.Children.Add(headerView);
                 ModalLayout.Children.Add(new BoxView() { Margin = new Thickness(0.5, 0), HeightRequest = 1, Color = IxroliaColors.DarkGray, Opacity = 0.5 });

@@ -212,7 +212,7 @@ namespace Ixrolia.CustomControls
                             // items to implement ISelectable.
                             foreach (var item in ItemsSource)
                             {
-                                if (item != (object)selectedItem)
+                                if (item != selectedItem)
                                     ((Core.Interfaces.ISelectable)item).IsSelected = false;
                             }
 

@@ -92,7 +92,7 @@ namespace Ixrolia.Core.Service
                             {
                                 // A signed-in user whose QR passes are kept for offline use is shown them instead.
                                 var passes = LoginProvider.IsLoggedIn() ? await CacheHelper.GetAsync<List<SiteItem>>(CacheKeys.OfflineQrPassData) : null;
-                                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => NavigationManager.SetToMainPage(passes?.Any() == true ? new OfflineQrPassPage() : (Xamarin.Forms.Page)new InternetConnectionNotFoundPage()));
+                                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => NavigationManager.SetToMainPage(passes?.Any() == true ? new OfflineQrPassPage() : new InternetConnectionNotFoundPage()));
                             }
                         })
                     .WrapAsync(policy);

@@ -90,7 +90,7 @@ namespace Ixrolia.Modules.RideSharing
 
         public override async void Init()
         {
-            await LoadInitData(true, IsUpdate ? (Func<Task>)LoadRideSharing : LoadConditions);
+            await LoadInitData(true, IsUpdate ? LoadRideSharing : LoadConditions);
         }
 
         protected override void InitCommands()

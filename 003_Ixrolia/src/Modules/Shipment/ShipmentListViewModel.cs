@@ -50,7 +50,7 @@ namespace Ixrolia.Modules.Shipment
                 if (e is ShipmentDto shipment)
                     await NavigationManager.NavigateTo(IsOutgoing
                         ? new OutgoingShipmentDetailPage(shipment.ExternalId)
-                        : (Xamarin.Forms.Page)new IncomingShipmentDetailPage(shipment.ExternalId));
+                        : new IncomingShipmentDetailPage(shipment.ExternalId));
             });
         }
 

@@ -67,7 +67,7 @@ namespace Ixrolia.Modules.SiteBoard
                     await NavigationManager.NavigateTo(post.PostType == BoardPostType.Ad
                         ? new AdPreviewPage(post.ExternalId)
                         : post.PostType == BoardPostType.RideSharing ? new RideSharingDetailPage(post.ExternalId)
-                        : (Xamarin.Forms.Page)new HelpDetailPage(post.ExternalId));
+                        : new HelpDetailPage(post.ExternalId));
             });
 
             NewPostCommand = new CustomCommand(async () => await LoadPartialData(true, ShowNewPostOptions));

@@ -89,7 +89,7 @@ namespace Ixrolia.Modules.SpecialOffers
         private async Task GetCampaigns(bool shouldClearList = false)
         {
             var result = await _service.GetCampaigns(_type, TakeCount, shouldClearList ? 0 : Campaigns.Count,
-                _selectedCategory?.Id ?? -1, _onlyApplied ? true : (bool?)null);
+                _selectedCategory?.Id ?? -1, _onlyApplied ? true : null);
             await ControlServiceResult(result, true);
             if (!result.Success)
                 return;

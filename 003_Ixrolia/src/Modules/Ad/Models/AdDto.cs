@@ -108,7 +108,7 @@ namespace Ixrolia.Modules.Ad.Models
 			SelectedSalesType = SalesType;
 			InternalSalesType.Value = SalesType?.Id ?? 0;
 			InternalDescription.Value = Description;
-			InternalPrice.Value = IsFree ? (decimal?)null : Price;
+			InternalPrice.Value = IsFree ? null : Price;
 			InternalLocationId.Value = Location?.Id ?? 0;
 			InternalUserName.Value = UserName;
 			InternalPhoneNumber.Value = PhoneNumber;

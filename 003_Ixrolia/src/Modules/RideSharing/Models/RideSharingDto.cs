@@ -140,7 +140,7 @@ namespace Ixrolia.Modules.RideSharing.Models
 			StartPoint = SelectedStartPoint;
 			TargetPoint = SelectedTargetPoint;
 			Type = (RideSharingType)InternalType.Value;
-			Date = IsPeriodic ? (DateTime?)null : InternalOneTimeDate.Value.Date + InternalOneTimeHour.Value;
+			Date = IsPeriodic ? null : InternalOneTimeDate.Value.Date + InternalOneTimeHour.Value;
 			Description = InternalDescription.Value;
 			Price = IsFree ? 0 : InternalPrice.Value;
 			return true;
