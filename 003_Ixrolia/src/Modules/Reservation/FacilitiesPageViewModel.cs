@@ -29,14 +29,14 @@ namespace Ixrolia.Modules.Reservation
             }
         }
         
-        bool _hasFacility;
+        bool _hasNoFacility;
 
-        public bool HasFacility
+        public bool HasNoFacility
         {
-            get { return _hasFacility; }
+            get { return _hasNoFacility; }
             set
             {
-                SetProperty(ref _hasFacility, value);
+                SetProperty(ref _hasNoFacility, value);
             }
         }
 
@@ -96,7 +96,7 @@ namespace Ixrolia.Modules.Reservation
             await ControlServiceResult(result, true);
             if (result.Success)
             {
-                HasFacility = result.Data == null || !result.Data.Any();
+                HasNoFacility = result.Data == null || !result.Data.Any();
                 // A page shorter than TakeCount marks the end, so no further page is requested.
                 if (result.Data != null && result.Data.Count < TakeCount) EndOfPage = true;
                 // forceClear: true replaces rather than appends, so calling this again does not
