@@ -190,7 +190,7 @@ namespace Ixrolia.CustomControls
                 {
                     // A fixed CommandParameter takes precedence over the tapped item's binding
                     // context.
-                    var paramter = CommandParameter ?? tappedElement.BindingContext;
+                    var parameter = CommandParameter ?? tappedElement.BindingContext;
                     var selectable = tappedElement.BindingContext as ISelectable;
 
                     if (selectable != null)
@@ -219,8 +219,8 @@ namespace Ixrolia.CustomControls
 
                     // A null command counts as executable, and the null-conditional call then does
                     // nothing.
-                    if (ItemSelectCommand?.CanExecute(paramter) ?? true)
-                        ItemSelectCommand?.Execute(paramter);
+                    if (ItemSelectCommand?.CanExecute(parameter) ?? true)
+                        ItemSelectCommand?.Execute(parameter);
                 }
 
                 IsInternalSelectedChange = false;

@@ -27,7 +27,7 @@ namespace Ixrolia.Droid.Renderers
             {
                 // A new listener is attached on each element change, and each listener keeps its
                 // own sticky state.
-                SetOnScrollListener(new MyScrollListener(element));
+                SetOnScrollListener(new StickyHeaderScrollListener(element));
             }
         }
     }
@@ -36,12 +36,12 @@ namespace Ixrolia.Droid.Renderers
     /// Runs StickHeaderCommand or UnstickHeaderCommand once per transition, depending on where the
     /// first visible child sits.
     /// </summary>
-    public class MyScrollListener : RecyclerView.OnScrollListener
+    public class StickyHeaderScrollListener : RecyclerView.OnScrollListener
     {
         private readonly StickyHeaderCollectionView _collectionView;
         private bool stickyShown;
         private Android.Views.View topView;
-        public MyScrollListener(StickyHeaderCollectionView collection)
+        public StickyHeaderScrollListener(StickyHeaderCollectionView collection)
         {
             _collectionView = collection;
         }
@@ -53,9 +53,9 @@ namespace Ixrolia.Droid.Renderers
             var viewAtIndex = recyclerView.GetChildAt(0);
 
             // The threshold is in device-independent units, e.g. 20 at density 2.75 gives 55 px.
-            var tresshhold = _collectionView.TreshholdOffset;
+            var threshold = _collectionView.TreshholdOffset;
             var density = Xamarin.Essentials.DeviceDisplay.MainDisplayInfo.Density;
-            var pixels = tresshhold * density;
+            var pixels = threshold * density;
 
             if (topView == null && viewAtIndex != null)
             {
