@@ -40,7 +40,6 @@ namespace Ixrolia.Droid.Renderers
     {
         private readonly StickyHeaderCollectionView _collectionView;
         private bool stickyShown;
-        private Android.Views.View topView;
         public StickyHeaderScrollListener(StickyHeaderCollectionView collection)
         {
             _collectionView = collection;
@@ -56,12 +55,6 @@ namespace Ixrolia.Droid.Renderers
             var threshold = _collectionView.TreshholdOffset;
             var density = Xamarin.Essentials.DeviceDisplay.MainDisplayInfo.Density;
             var pixels = threshold * density;
-
-            if (topView == null && viewAtIndex != null)
-            {
-                // The first child ever seen is kept as a reference.
-                topView = viewAtIndex;
-            }
 
             // Sticks once the first item has moved up past the threshold, or once a later item is
             // first. Because RecyclerView reuses views, the adapter position is compared, not the
