@@ -327,7 +327,7 @@ namespace Ixrolia.Utility
 
         public static async Task ShowAppReviewPopup()
         {
-            var isRatedBefore = Preferences.Get("IsRatedBefore", false);
+            var isRatedBefore = Preferences.Get(Helper.CacheKeys.IsRatedBefore, false);
 
             if (!isRatedBefore)
             {

@@ -313,7 +313,7 @@ namespace Ixrolia.Utility
                 // When TabIndex is already 1, only refresh and pop to root.
                 if (tabbedPage.TabIndex == 1)
                 {
-                    Event.Send("MyBoardRefresh", selectedTabIndex);
+                    Event.Send(EventType.MyBoardRefresh, selectedTabIndex);
                     Device.BeginInvokeOnMainThread(async () => await currentNavigationPage.Navigation.PopToRootAsync());
                 }
                 else
@@ -321,10 +321,10 @@ namespace Ixrolia.Utility
                     NavigateToTabIndex(1);
                     await Task.Delay(250);
                     Device.BeginInvokeOnMainThread(async () => await currentNavigationPage.PopToRootAsync());
-                    Event.Send("DashboardRefreshSiteBoard");
+                    Event.Send(EventType.DashboardRefreshSiteBoard);
                     // Skipped on first init, because the board was just created.
-                    if (!isFirstInit) Event.Send("SiteBoardRefresh");
-                    Event.Send("MyBoardRefresh", selectedTabIndex);
+                    if (!isFirstInit) Event.Send(EventType.SiteBoardRefresh);
+                    Event.Send(EventType.MyBoardRefresh, selectedTabIndex);
                 }
             }
         }

@@ -69,7 +69,7 @@ namespace Ixrolia.Modules.DeveloperOptions
                     RefreshToken = LoginProvider.GetRefreshToken();
                     // Assigning through the property, not the field, also starts logging and the
                     // shake listener when the saved flag is true.
-                    IsRequestLoggingEnabled = Preferences.Get("IsRequestLoggingEnabled", false);
+                    IsRequestLoggingEnabled = Preferences.Get(CacheKeys.IsRequestLoggingEnabled, false);
 
                     var user = await LoginProvider.GetUserAsync();
 

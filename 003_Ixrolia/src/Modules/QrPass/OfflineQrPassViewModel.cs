@@ -69,7 +69,7 @@ namespace Ixrolia.Modules.QrPass
 		{
 			CreateQrCodeCommand = new CustomCommand(async () =>
 			{
-				var cachedQrData = await CacheHelper.GetAsync<List<SiteItem>>("OfflineQrPassData");
+				var cachedQrData = await CacheHelper.GetAsync<List<SiteItem>>(CacheKeys.OfflineQrPassData);
 				if (cachedQrData != null && cachedQrData.Any())
 				{
 					// With no selection the first cached site is used; an entry without a card
@@ -114,7 +114,7 @@ namespace Ixrolia.Modules.QrPass
 
 		async Task GetSites()
 		{
-			var offlineSites = await CacheHelper.GetAsync<List<SiteItem>>("OfflineQrPassData");
+			var offlineSites = await CacheHelper.GetAsync<List<SiteItem>>(CacheKeys.OfflineQrPassData);
 
 			if (offlineSites != null)
 			{

@@ -24,7 +24,7 @@ namespace Ixrolia.Modules.SiteSpecific
             InitViewModel<SiteSpecificPageViewModel>(new Autofac.TypedParameter(typeof(MenuItemDto), menuItem));
             InitializeComponent();
 
-            Event.Subscribe<int>("SiteSpecificScrollToCenter", ScrollToCenter);
+            Event.Subscribe<int>(EventType.SiteSpecificScrollToCenter, ScrollToCenter);
         }
 
         protected override void OnAppearing()

@@ -93,7 +93,7 @@ namespace Ixrolia.Modules.SiteSpecific
                 && SelectedTabIndex != SelectedTabItem.Index)
             {
                 SelectedTabIndex = SelectedTabItem.Index;
-                Event.Send("SiteSpecificScrollToCenter", SelectedTabIndex);
+                Event.Send(EventType.SiteSpecificScrollToCenter, SelectedTabIndex);
                 UpdateChildView();
             }
             else if (e.PropertyName == nameof(SelectedTabIndex) 
@@ -102,7 +102,7 @@ namespace Ixrolia.Modules.SiteSpecific
                      && SelectedTabIndex >= 0
                      && SelectedTabIndex != SelectedTabItem.Index)
             {
-                Event.Send("SiteSpecificScrollToCenter", SelectedTabIndex);    
+                Event.Send(EventType.SiteSpecificScrollToCenter, SelectedTabIndex);    
                 SelectedTabItem = TabItems.FirstOrDefault(x => x.Index == SelectedTabIndex);
                 UpdateChildView();
             }

@@ -252,7 +252,7 @@ namespace Ixrolia.Modules.Survey
 
                     // The dashboard refresh is sent only when the tab layout matched. Analytics is
                     // tracked on every successful save.
-                    Event.Send("DashboardRefreshFeeds");
+                    Event.Send(EventType.DashboardRefreshFeeds);
                 }
                 AnalyticsHelper.TrackAppEvent(EventCategory.SurveySave);
             }
