@@ -67,7 +67,7 @@ namespace Ixrolia.CustomControls
             // On Android devices reporting manufacturer Xiaomi and OS major version 10, an Email
             // keyboard is swapped for Text. The reassignment re-enters this callback with Text,
             // which fails the check, so it does not loop.
-            if (iconableEntry != null && newValue is Keyboard && (Keyboard)newValue == Keyboard.Email && Device.RuntimePlatform == "Android" && DeviceInfo.Manufacturer == "Xiaomi" && DeviceInfo.Version.Major == 10)
+            if (iconableEntry != null && newValue is Keyboard && (Keyboard)newValue == Keyboard.Email && Device.RuntimePlatform == Device.Android && DeviceInfo.Manufacturer == "Xiaomi" && DeviceInfo.Version.Major == 10)
             {
                 iconableEntry.KeyboardType = Keyboard.Text;
             }

@@ -92,10 +92,10 @@ namespace Ixrolia.CustomControls
                 ParserMode = Parsers.Decimal,
                 FormatString = "c",
                 Culture = new CultureInfo("tr-TR"),
-                Margin = Device.RuntimePlatform =="Android"? new Thickness(-5, 0, 0,-8):new Thickness(-5, 0, 0, -5),
+                Margin = Device.RuntimePlatform ==Device.Android? new Thickness(-5, 0, 0,-8):new Thickness(-5, 0, 0, -5),
                 FontSize = 14,
                 TextColor = IxroliaColors.DefaultTextColor,
-                FontFamily = Device.RuntimePlatform == "Android" ? "Graphik-Regular.ttf#Graphik-Regular" : "Graphik-Regular",
+                FontFamily = Device.RuntimePlatform == Device.Android ? "Graphik-Regular.ttf#Graphik-Regular" : "Graphik-Regular",
                 EnableGroupSeparator=true,
                 MaximumNumberDecimalDigits=2
             };

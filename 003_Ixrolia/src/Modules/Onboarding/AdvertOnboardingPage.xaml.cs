@@ -27,7 +27,7 @@ namespace Ixrolia.Modules.Onboarding
 
             // Only Android phones whose reported manufacturer is exactly "Xiaomi" get this; the
             // string match is case-sensitive.
-            if (Xamarin.Forms.Device.RuntimePlatform == "Android" && Xamarin.Essentials.DeviceInfo.Manufacturer == "Xiaomi")
+            if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android && Xamarin.Essentials.DeviceInfo.Manufacturer == "Xiaomi")
             {
                 // A 50-unit bottom margin raises the button grid above its XAML position on those
                 // phones.

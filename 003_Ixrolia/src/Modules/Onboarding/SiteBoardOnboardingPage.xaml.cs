@@ -9,7 +9,7 @@ namespace Ixrolia.Modules.Onboarding {
             // when the XAML bindings (SvgName, ButtonText, AdPageNavigateCommand) are set up.
             this.InitViewModel<SiteBoardOnboardingPageViewModel>();
             this.InitializeComponent();
-            if ((global::Xamarin.Forms.Device.RuntimePlatform == "Android")) {
+            if ((global::Xamarin.Forms.Device.RuntimePlatform == global::Xamarin.Forms.Device.Android)) {
                 if ((global::Xamarin.Essentials.DeviceInfo.Manufacturer == "Xiaomi")) {
                     // gr_bottom only exists after InitializeComponent. This replaces any margin
                     // from XAML and lifts the button 50 units on these phones.

@@ -30,12 +30,12 @@ namespace Ixrolia.CustomControls.Popup.InformationPopupTemplates
             // and the row is centred.
             var buttonStack = new Grid
             {
-                HorizontalOptions = Device.RuntimePlatform == "iOS" ? LayoutOptions.FillAndExpand : LayoutOptions.Center,
+                HorizontalOptions = Device.RuntimePlatform == Device.iOS ? LayoutOptions.FillAndExpand : LayoutOptions.Center,
                 ColumnSpacing = 10,
                 ColumnDefinitions = new ColumnDefinitionCollection
                 {
-                    new ColumnDefinition { Width = Device.RuntimePlatform == "iOS" ? GridLength.Star : viewWidth },
-                    new ColumnDefinition { Width = Device.RuntimePlatform == "iOS" ? GridLength.Star : viewWidth }
+                    new ColumnDefinition { Width = Device.RuntimePlatform == Device.iOS ? GridLength.Star : viewWidth },
+                    new ColumnDefinition { Width = Device.RuntimePlatform == Device.iOS ? GridLength.Star : viewWidth }
                 }
             };
             // The right-hand button, placed in column 1. By default it is white with

@@ -39,7 +39,7 @@ namespace Ixrolia.Modules.SpecialOffers.Models
                 // iOS multiplies the 14 base size by the truncated device density, e.g. density 2
                 // gives 28; other platforms keep 14.
                 int fontsize = 14;
-                if(Device.RuntimePlatform == "iOS") fontsize = fontsize * (int)App.DeviceDensity;
+                if(Device.RuntimePlatform == Device.iOS) fontsize = fontsize * (int)App.DeviceDensity;
                 // Colour components are 0–1 doubles scaled to 0–255 and formatted as two hex
                 // digits each, e.g. (1, 0.5, 0) gives #FF7F00.
                 var fontColorHtmlCode = String.Format("#{0:X2}{1:X2}{2:X2}",
