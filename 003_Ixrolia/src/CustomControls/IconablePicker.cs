@@ -151,8 +151,7 @@ namespace Ixrolia.CustomControls
 
         protected override View InjectControl()
         {
-            var l = new Label14() {LineBreakMode = LineBreakMode.TailTruncation};
-            return l;
+            return new Label14() {LineBreakMode = LineBreakMode.TailTruncation};
         }
 
         private void InitDefaultTemplates()

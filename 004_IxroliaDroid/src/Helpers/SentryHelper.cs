@@ -10,8 +10,7 @@ namespace Ixrolia.Droid.Helpers
             // The Sentry binding in use is the Java SDK, so the .NET exception is wrapped as a
             // Java Throwable before it becomes an error-level event.
             var exception = Java.Lang.Throwable.FromException(ex);
-            var sentryEvent = new SentryEvent(exception) { Level = SentryLevel.Error };
-            Sentry.CaptureEvent(sentryEvent);
+            Sentry.CaptureEvent(new SentryEvent(exception) { Level = SentryLevel.Error });
         }
     }
 }

@@ -27,8 +27,7 @@ namespace Ixrolia.Modules.DeveloperOptions
             // Production hosts drop the environment prefix's dash, e.g. a non-production type with
             // channel 3 gives "{type}3-{api}" and production gives "{type}{api}".
             var separator = Type != EnvironmentType.Production ? "-" : string.Empty;
-            var baseUrl = $"https://{typeName}{channelName}{separator}{apiName}.velledor.example/";
-            return baseUrl;
+            return $"https://{typeName}{channelName}{separator}{apiName}.velledor.example/";
         }
     }
 }

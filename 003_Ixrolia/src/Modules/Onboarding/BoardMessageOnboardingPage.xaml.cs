@@ -21,8 +21,7 @@ namespace Ixrolia.Modules.Onboarding
 
             if (Device.RuntimePlatform == Device.Android)
             {
-                var _deviceManufacturer = DeviceInfo.Manufacturer;
-                if (_deviceManufacturer == "Xiaomi")
+                if (DeviceInfo.Manufacturer == "Xiaomi")
                 {
                     // On Android Xiaomi phones the button row is lifted 50 units off the bottom
                     // edge.

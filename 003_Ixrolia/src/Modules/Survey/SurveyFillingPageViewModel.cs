@@ -124,8 +124,7 @@ namespace Ixrolia.Modules.Survey
                 if (Questions.Count > SelectedTabIndex)
                 {
                     var currentQuestion = Questions[SelectedTabIndex];
-                    bool isValid = currentQuestion.IsValid();
-                    if (!isValid) return;
+                    if (!currentQuestion.IsValid()) return;
                 }
                 // On the last question the command saves instead of advancing. The next check is
                 // then false, so the index never passes Count - 1.
