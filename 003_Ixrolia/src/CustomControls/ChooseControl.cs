@@ -237,9 +237,9 @@ namespace Ixrolia.CustomControls {
                     var validPropertyType = ValidatableObject.GetType();
                     // Validate runs before the animation choice so IsValid and ErrorMessage, bound
                     // in ValidationChanged, show the result of this check as the field settles.
-                    MethodInfo inf = validPropertyType.GetMethod("Validate");
-                    if (inf != null)
-                        inf.Invoke(ValidatableObject, null);
+                    MethodInfo validateMethod = validPropertyType.GetMethod("Validate");
+                    if (validateMethod != null)
+                        validateMethod.Invoke(ValidatableObject, null);
                 }
             }
 

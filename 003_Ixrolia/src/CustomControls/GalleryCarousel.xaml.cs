@@ -62,11 +62,11 @@ namespace Ixrolia.CustomControls
             var image = sender as CustomCachedImage;
             if (image != null)
             {
-                double wid = e.ImageInformation.OriginalWidth;
-                double hei = e.ImageInformation.OriginalHeight;
+                double width = e.ImageInformation.OriginalWidth;
+                double height = e.ImageInformation.OriginalHeight;
                 // Width over height; a 1200x800 photo gives 1.5, so at 360 wide the height becomes
                 // 240.
-                Double ratio = wid / hei;
+                Double ratio = width / height;
                 image.Ratio = ratio;
                 // Width is not positive before the first layout pass, so the SizeChanged handler
                 // applies the stored ratio later.

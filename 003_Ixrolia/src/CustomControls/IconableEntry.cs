@@ -128,10 +128,10 @@ namespace Ixrolia.CustomControls
             {
                 // Existing MaskedBehavior instances are removed first so only one mask is ever
                 // active on the entry.
-                var tl = iconableEntry._control.Behaviors.Where(x => x is MaskedBehavior).ToList();
-                if (tl.Count > 0)
+                var maskedBehaviors = iconableEntry._control.Behaviors.Where(x => x is MaskedBehavior).ToList();
+                if (maskedBehaviors.Count > 0)
                 {
-                    foreach (var t in tl)
+                    foreach (var t in maskedBehaviors)
                     {
                         iconableEntry._control.Behaviors.Remove(t);
                     }

@@ -137,7 +137,7 @@ namespace Ixrolia.Templates
                     // Every series shares one GroupingLabel, so all of them stack into a single
                     // column per category. Items must expose Name for the X value and Value for
                     // the Y value.
-                    var mewSeries = new StackingColumnSeries
+                    var newSeries = new StackingColumnSeries
                     {
                         EnableAnimation = animations,
                         ListenPropertyChange = true,
@@ -152,7 +152,7 @@ namespace Ixrolia.Templates
                         YBindingPath = "Value"
                     };
 	                numberOfStack += item.Items.Count;
-                    stackedColumnChartSeries.Add(mewSeries);
+                    stackedColumnChartSeries.Add(newSeries);
                 }
             }
 

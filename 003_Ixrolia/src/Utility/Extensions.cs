@@ -324,11 +324,11 @@ namespace Ixrolia.Utility
                 return true;
             }
 
-            if (enumerable is ICollection<T> is_t)
+            if (enumerable is ICollection<T> collection)
             {
                 // Only collections use Count. Other sequences are checked by reading at most one
                 // element.
-                return is_t.Count < 1;
+                return collection.Count < 1;
             }
 
             /* If this is a list, use the Count property for efficiency. 

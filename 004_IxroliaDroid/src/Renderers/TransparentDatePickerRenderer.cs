@@ -85,11 +85,11 @@ namespace Ixrolia.Droid.Renderers
                     // Set the locale for Android contexts. Needed for some parts of Android
                     Resources?.Configuration?.SetLocale(currentLocale);
                 }
-                catch (System.Exception eex)
+                catch (System.Exception ex)
                 {
                     // Failures to set the locale are only logged; the picker still works in the
                     // default locale.
-                    System.Console.WriteLine(eex);
+                    System.Console.WriteLine(ex);
 
                 }
             }

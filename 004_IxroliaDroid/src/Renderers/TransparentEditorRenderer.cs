@@ -107,8 +107,8 @@ namespace Ixrolia.Droid.Renderers
             {
                 // Action values are not bit flags, so these masks do not isolate Up; the result is
                 // false only when both values share a bit with Up's value.
-                var parent = (e.Action & MotionEventActions.Up) == 0 || (e.ActionMasked & MotionEventActions.Up) == 0;
-                v.Parent.RequestDisallowInterceptTouchEvent(parent);
+                var disallowIntercept = (e.Action & MotionEventActions.Up) == 0 || (e.ActionMasked & MotionEventActions.Up) == 0;
+                v.Parent.RequestDisallowInterceptTouchEvent(disallowIntercept);
             }
 
             // Returning false lets the view handle the touch itself as well.
