@@ -67,7 +67,7 @@ namespace Ixrolia.CustomControls
             // On Android devices reporting manufacturer Xiaomi and OS major version 10, an Email
             // keyboard is swapped for Text. The reassignment re-enters this callback with Text,
             // which fails the check, so it does not loop.
-            if (iconableEntry != null && newValue is Keyboard && (Keyboard)newValue == Keyboard.Email && Device.RuntimePlatform == "Android" && DeviceInfo.Manufacturer == "Xiaomi" && DeviceInfo.Version.Major == 10)
+            if (iconableEntry != null && newValue is Keyboard && (Keyboard)newValue == Keyboard.Email && Device.RuntimePlatform == Device.Android && DeviceInfo.Manufacturer == "Xiaomi" && DeviceInfo.Version.Major == 10)
             {
                 iconableEntry.KeyboardType = Keyboard.Text;
             }
@@ -128,10 +128,10 @@ namespace Ixrolia.CustomControls
             {
                 // Existing MaskedBehavior instances are removed first so only one mask is ever
                 // active on the entry.
-                var tl = iconableEntry._control.Behaviors.Where(x => x is MaskedBehavior).ToList();
-                if (tl.Count > 0)
+                var maskedBehaviors = iconableEntry._control.Behaviors.Where(x => x is MaskedBehavior).ToList();
+                if (maskedBehaviors.Count > 0)
                 {
-                    foreach (var t in tl)
+                    foreach (var t in maskedBehaviors)
                     {
                         iconableEntry._control.Behaviors.Remove(t);
                     }

@@ -124,8 +124,7 @@ namespace Ixrolia.Modules.Survey
                 if (Questions.Count > SelectedTabIndex)
                 {
                     var currentQuestion = Questions[SelectedTabIndex];
-                    bool isValid = currentQuestion.IsValid();
-                    if (!isValid) return;
+                    if (!currentQuestion.IsValid()) return;
                 }
                 // On the last question the command saves instead of advancing. The next check is
                 // then false, so the index never passes Count - 1.
@@ -252,7 +251,7 @@ namespace Ixrolia.Modules.Survey
 
                     // The dashboard refresh is sent only when the tab layout matched. Analytics is
                     // tracked on every successful save.
-                    Event.Send("DashboardRefreshFeeds");
+                    Event.Send(EventType.DashboardRefreshFeeds);
                 }
                 AnalyticsHelper.TrackAppEvent(EventCategory.SurveySave);
             }
