@@ -1,5 +1,5 @@
 // Stands in for the java.* classes as Mono.Android binds them (Java.Lang, Java.Util, Java.Net, Java.IO): peers
-// over the handles of the stand-in's Java side (Java.Interop.JniRuntime), with the members 004 and 001 call.
+// over the handles of the stand-in's Java side (Java.Interop.JniRuntime), with the members Ixrolia.Droid and IO.Sentry.Core call.
 using System;
 using System.Linq;
 using System.Reflection;

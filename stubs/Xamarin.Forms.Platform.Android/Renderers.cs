@@ -1,5 +1,5 @@
-// Stands in for Xamarin.Forms.Platform.Android's renderers, effects and colour conversion: the bases 004's renderers derive from.
-// No renderer is made on the stand-in (nothing is drawn), so these only carry the members 004 overrides and calls.
+// Stands in for Xamarin.Forms.Platform.Android's renderers, effects and colour conversion: the bases Ixrolia.Droid's renderers derive from.
+// No renderer is made on the stand-in (nothing is drawn), so these only carry the members Ixrolia.Droid overrides and calls.
 using System;
 using System.ComponentModel;
 using Android.App;
