@@ -178,7 +178,7 @@ namespace Ixrolia.CustomControls {
         private void SetGenericValue(object item) {
             if (ValidatableObject != null) {
                 // Only a ValidatableProperty<> is written; any other bound object is skipped.
-                if (ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
+                if (ValidatableObject.IsValidatableProperty()) {
                     var validPropertyType = ValidatableObject.GetType();
                     var valuePropertyInfo = validPropertyType.GetProperty("Value");
                     if (valuePropertyInfo != null) {
@@ -213,7 +213,7 @@ namespace Ixrolia.CustomControls {
             object item = null;
             if (ValidatableObject != null) {
 
-                if (ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
+                if (ValidatableObject.IsValidatableProperty()) {
                     var validPropertyType = ValidatableObject.GetType();
                     var valuePropertyInfo = validPropertyType.GetProperty("Value");
                     if (valuePropertyInfo != null) {
@@ -233,7 +233,7 @@ namespace Ixrolia.CustomControls {
             if (ValidatableObject != null) {
                 // The same generic-type rule as in SetGenericValue applies; a non-generic object
                 // is skipped here.
-                if (ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>)) {
+                if (ValidatableObject.IsValidatableProperty()) {
                     var validPropertyType = ValidatableObject.GetType();
                     // Validate runs before the animation choice so IsValid and ErrorMessage, bound
                     // in ValidationChanged, show the result of this check as the field settles.

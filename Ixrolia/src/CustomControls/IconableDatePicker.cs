@@ -56,7 +56,7 @@ namespace Ixrolia.CustomControls
             {
                 // A non-generic bound object is skipped; this check runs before the Validate lookup.
                 if (ValidatableObject != null &&
-                    ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+                    ValidatableObject.IsValidatableProperty())
                 {
                     Type vt = ValidatableObject.GetType();
 

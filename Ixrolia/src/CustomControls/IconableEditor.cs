@@ -60,7 +60,7 @@ namespace Ixrolia.CustomControls
             {
                 // Only ValidatableProperty<> instances reach the Validate call.
                 if (ValidatableObject != null &&
-                    ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+                    ValidatableObject.IsValidatableProperty())
                 {
                     Type vt = ValidatableObject.GetType();
 

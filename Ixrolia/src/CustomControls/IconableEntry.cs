@@ -223,7 +223,7 @@ namespace Ixrolia.CustomControls
 
                 // ValidatableProperty<T> has an unknown T here, so Validate is looked up by name
                 // and invoked with no arguments.
-                if (ValidateOnUnFocus && ValidatableObject != null && ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+                if (ValidateOnUnFocus && ValidatableObject != null && ValidatableObject.IsValidatableProperty())
                 {
                     Type type = ValidatableObject.GetType();
                     MethodInfo methodInfo = type.GetMethod("Validate");

@@ -104,7 +104,7 @@ namespace Ixrolia.CustomControls
             // has-value animation, even when empty.
             _control.Unfocused += (s, e) =>
             {
-                if (ValidatableObject != null && ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+                if (ValidatableObject != null && ValidatableObject.IsValidatableProperty())
                 {
                     Type type = ValidatableObject.GetType();
                     MethodInfo methodInfo = type.GetMethod("Validate");

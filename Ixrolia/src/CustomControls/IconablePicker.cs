@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Ixrolia.Core.Validation;
 using Xamarin.Forms;
 
 namespace Ixrolia.CustomControls
@@ -177,7 +178,7 @@ namespace Ixrolia.CustomControls
         {
             // Validate is found and invoked by name through reflection, with no arguments.
             if (ValidatableObject != null &&
-                ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
+                ValidatableObject.IsValidatableProperty()
             )
             {
                 var type = ValidatableObject.GetType();
@@ -200,7 +201,7 @@ namespace Ixrolia.CustomControls
         private void SetGenericValue(object item)
         {
             if (ValidatableObject != null &&
-                ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
+                ValidatableObject.IsValidatableProperty()
             )
             {
                 var type = ValidatableObject.GetType();
@@ -243,7 +244,7 @@ namespace Ixrolia.CustomControls
         {
             object value = null;
             if (ValidatableObject != null &&
-                ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(Core.Validation.ValidatableProperty<>)
+                ValidatableObject.IsValidatableProperty()
             )
             {
                 var type = ValidatableObject.GetType();

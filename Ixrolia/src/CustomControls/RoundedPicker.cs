@@ -223,7 +223,7 @@ namespace Ixrolia.CustomControls
             // Only a ValidatableProperty<> field receives the value. Its type argument isn't known
             // here, so Value is found and set through reflection, with the whole item as the new
             // value.
-            if (ValidatableObject != null && ValidatableObject.GetType().IsGenericType && ValidatableObject.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>))
+            if (ValidatableObject != null && ValidatableObject.IsValidatableProperty())
             {
                 var currentType = ValidatableObject.GetType();
                 PropertyInfo prop = currentType.GetProperty("Value");

@@ -68,4 +68,14 @@ namespace Ixrolia.Core.Validation
                 Validate();
         }
     }
+
+    public static class ValidatablePropertyExtensions
+    {
+        /// <summary>
+        /// True when a control's bound ValidatableObject is a ValidatableProperty&lt;T&gt;, whatever its T;
+        /// any other object, generic or not, is not.
+        /// </summary>
+        public static bool IsValidatableProperty(this object value)
+            => value != null && value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(ValidatableProperty<>);
+    }
 }
