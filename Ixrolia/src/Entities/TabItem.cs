@@ -8,7 +8,6 @@ namespace Ixrolia.Entities {
 		private bool _isSelected;
 		private string _iconSource;
 		private int _badgeCount;
-		private string _badgeText = "0";
 
 		/// <summary>
 		/// Index raises no notification, unlike the other properties.
@@ -33,16 +32,13 @@ namespace Ixrolia.Entities {
 			get => _badgeCount;
 			set {
 				SetProperty(ref _badgeCount, value);
-				BadgeText = BadgeCount > 99 ? "+99" : BadgeCount.ToString();
+				OnPropertyChanged(nameof(BadgeText));
 			}
 		}
 		/// <summary>
 		/// Counts above 99 show as "+99", e.g. 150 gives "+99". Lower values, including negatives,
 		/// print as they are.
 		/// </summary>
-		public string BadgeText {
-			get => _badgeText;
-			private set => SetProperty(ref _badgeText, value);
-		}
+		public string BadgeText => BadgeCount > 99 ? "+99" : BadgeCount.ToString();
 	}
 }
