@@ -94,6 +94,8 @@ namespace Ixrolia.CustomControls
         {
             var repeater = (RepeaterViewFlexLayout)bindableObject;
 
+            // Unhooking the collection hooked last keeps a replaced collection from still editing
+            // this layout's children.
             if (repeater.observedSource != null)
             {
                 repeater.observedSource.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
@@ -103,11 +105,6 @@ namespace Ixrolia.CustomControls
             if (repeater.ItemsSource == null || repeater.ItemTemplate == null)
                 return;
              
-            // Unhooking the old collection before hooking the new one keeps a replaced collection
-            // from still editing this layout's children.
-            if (oldValue is INotifyCollectionChanged observableOld)
-                observableOld.CollectionChanged -= repeater.OnItemsSourceCollectionChanged;
-
             if (repeater.ItemsSource is INotifyCollectionChanged observableNew)
             {
                 observableNew.CollectionChanged += repeater.OnItemsSourceCollectionChanged;
