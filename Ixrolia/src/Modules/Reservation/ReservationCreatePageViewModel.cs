@@ -176,13 +176,10 @@ namespace Ixrolia.Modules.Reservation
             await LoadInitData(true, GetFacilityDetail);
             if (CurrentFacility == null) return;
             await LoadInitData(true, () => GetTimeSlots(true));
-            if (CurrentFacility != null)
-            {
-                IsUserAgreementVisible = !string.IsNullOrEmpty(CurrentFacility.AgreementUrl);
-                // Paid facilities go through card payment, so the button text says so.
-                CreateButtonText = CurrentFacility.IsPaid ? AppResources.MakePaymentAndConfirm : AppResources.ConfirmReservation;
-                CanAddGuest = CurrentFacility.IsGuestAccepted;
-            }
+            IsUserAgreementVisible = !string.IsNullOrEmpty(CurrentFacility.AgreementUrl);
+            // Paid facilities go through card payment, so the button text says so.
+            CreateButtonText = CurrentFacility.IsPaid ? AppResources.MakePaymentAndConfirm : AppResources.ConfirmReservation;
+            CanAddGuest = CurrentFacility.IsGuestAccepted;
         }
 
         protected override void InitCommands()
