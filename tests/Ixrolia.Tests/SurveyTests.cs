@@ -141,7 +141,7 @@ namespace Ixrolia.Tests
             List<SurveyDto> surveys = null;
             Assert.True(_app.Device.WaitFor(() =>
             {
-                var tabContent = (SurveyListViewModel)((SurveyPageViewModel)page.BindingContext).TabContents[tab];
+                var tabContent = ((SurveyPageViewModel)page.BindingContext).TabContents[tab];
                 var list = Ui.FindAll<CustomListView>(page).SingleOrDefault(x => x.BindingContext == tabContent);
                 surveys = (list?.ItemsSource as IEnumerable<Grouping<string, SurveyDto>>)?.SelectMany(x => x).ToList();
                 return surveys?.Count > 0 && !tabContent.IsDataLoading;
