@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Ixrolia.CustomControls;
+using Ixrolia.Entities;
 using Ixrolia.Helper;
 using Ixrolia.Modules;
 using Ixrolia.Modules.Help;
@@ -145,6 +146,13 @@ namespace Ixrolia.Tests
                 OpenBoard();
                 var detail = Open(0, "Weekday ride to the airport");
                 Assert.True(_app.Device.WaitFor(() => new[] { "Renault", "Clio", "5559876543", "Airport" }.All(Texts(detail).Contains), Wait));
+                // Its photo's tile takes the image size the page computes, not the page's own.
+                Assert.True(_app.Device.WaitFor(() => Ui.FindAll<FFImageLoading.Forms.CachedImage>(detail).Any(x => x.BindingContext is ImageDto), Wait));
+                _app.Device.Run(() =>
+                {
+                    var photo = Ui.FindAll<FFImageLoading.Forms.CachedImage>(detail).Single(x => x.BindingContext is ImageDto);
+                    Assert.Equal((detail.ImageWidth, detail.ImageHeight), (photo.WidthRequest, photo.HeightRequest));
+                });
                 Press(detail, "Report");
                 Assert.True(_app.Device.WaitFor(() => Ui.FindAll<ReportReasonPopup>(detail).Any(), Wait));
                 _app.Device.Run(() =>

@@ -158,13 +158,13 @@ namespace Ixrolia.Modules.RideSharing
             {
                 Aspect = Aspect.AspectFill
             };
-            // Height and width follow the page root, so every tile is sized to the page;
-            // AspectFill crops the photo rather than letting it distort.
+            // Height and width follow the image size the page root computes, so every tile has
+            // that size; AspectFill crops the photo rather than letting it distort.
             image.SetBinding(VisualElement.HeightRequestProperty,
-                new Binding("Height", source: RideSharingDetailPageRoot));
+                new Binding("ImageHeight", source: RideSharingDetailPageRoot));
             image.SetBinding(CachedImage.SourceProperty, new Binding(nameof(ImageDto.Url)));
             image.SetBinding(VisualElement.WidthRequestProperty,
-                new Binding("Width", source: RideSharingDetailPageRoot));
+                new Binding("ImageWidth", source: RideSharingDetailPageRoot));
 
             frame.Content = image;
             return frame;
