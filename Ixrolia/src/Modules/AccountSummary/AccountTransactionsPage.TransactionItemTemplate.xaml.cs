@@ -66,6 +66,9 @@ namespace Ixrolia.Modules.AccountSummary
                 };
 
                 var tapGesture = new TapGestureRecognizer();
+                // The command lives on the page's view model, so it is read through the page's
+                // BindingContext; the row's own context would not resolve it.
+                tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.InvoiceDetailCommand", source: this));
                 // Binding to "." passes the whole row item, the transaction itself, as the tap
                 // parameter rather than one of its properties.
                 tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
