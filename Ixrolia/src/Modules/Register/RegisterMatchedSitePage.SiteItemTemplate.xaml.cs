@@ -78,12 +78,16 @@ namespace Ixrolia.Modules.Register
                 profileNameLabel.SetBinding(Label.TextProperty, new Binding(nameof(SiteItem.ProfileName)));
 
                 var selectButton = new Button();
+                // The row's context is the site, so the join command is read through the page's
+                // BindingContext, found as the row's ancestor.
+                selectButton.SetBinding(Button.CommandProperty, new Binding("BindingContext.JoinToTappedSiteCommand", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(RegisterMatchedSitePage))));
                 // Binding "." passes the bound SiteItem itself, not one property, so whoever
                 // handles the command receives the full entry.
                 selectButton.SetBinding(Button.CommandParameterProperty, new Binding("."));
 
                 var tapGesture = new TapGestureRecognizer();
-                // Same whole-item parameter as the button, so tapping anywhere on the row and
+                tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.JoinToTappedSiteCommand", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(RegisterMatchedSitePage))));
+                // Same command and whole-item parameter as the button, so tapping anywhere on the row and
                 // pressing the button hand on the same SiteItem.
                 tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
 
