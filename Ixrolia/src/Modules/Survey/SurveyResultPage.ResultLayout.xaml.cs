@@ -78,8 +78,9 @@ namespace Ixrolia.Modules.Survey
             attachmentList.SetBinding(ItemsView.ItemsSourceProperty, "SurveyResult.Attachments");
 
             var questionsLayout = new StackLayout();
-            // BindableLayout.ItemsSource alone renders nothing useful without an ItemTemplate or
-            // ItemTemplateSelector; the question items need one set before results appear.
+            // Each question is laid out by the page's QuestionResultTemplate, so it shows its
+            // results rather than the item's text.
+            BindableLayout.SetItemTemplate(questionsLayout, new DataTemplate(new QuestionResultTemplate().LoadDataTemplate));
             questionsLayout.SetBinding(BindableLayout.ItemsSourceProperty, "SurveyResult.Questions");
 
             return new ScrollView
