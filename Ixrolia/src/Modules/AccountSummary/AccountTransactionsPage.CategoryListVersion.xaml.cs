@@ -106,9 +106,6 @@ namespace Ixrolia.Modules.AccountSummary
                 // The name is read again rather than captured because the local from the try block
                 // is out of scope here.
                 SentryHandler.ReportToSentry(ex, new { categoryName = ((sender as View)?.BindingContext as TransactionCategoryDto)?.Name });
-                // Unlike backButtonClick, the exception is rethrown after reporting, so from this
-                // async void handler it goes on to the synchronization context.
-                throw;
             }
         }
 
