@@ -142,10 +142,12 @@ namespace Ixrolia.CustomControls
         {
             if (e.PropertyName == nameof(ItemsSource) && sender is CustomListView listView)
             {
-                // The first FooterTemplate seen is remembered because the empty state sets
-                // FooterTemplate to null.
+                // The first FooterTemplate and footer seen are remembered because the empty state
+                // sets FooterTemplate to null and puts the empty view in the footer.
                 if (listView.CurrentFooterTemplate == null && listView.FooterTemplate != null)
                     listView.CurrentFooterTemplate = listView.FooterTemplate;
+                if (listView.CurrentFooter == null && listView.Footer is View footer && footer != listView.NotFoundTemplate)
+                    listView.CurrentFooter = footer;
 
                 if (listView.ItemsSource is INotifyCollectionChanged collection)
                 {
@@ -203,7 +205,8 @@ namespace Ixrolia.CustomControls
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
                     // This uses a fresh view from the remembered template, falls back to the
-                    // spinner, and is null when neither exists.
+                    // remembered footer (the spinner or one set in markup), and is null when
+                    // neither exists.
                     listView.Footer = listView.CurrentFooterTemplate?.CreateContent() ?? CurrentFooter;
                 });
             }
