@@ -87,8 +87,8 @@ namespace Ixrolia.Modules.Register
 
                 var tapGesture = new TapGestureRecognizer();
                 tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.JoinToTappedSiteCommand", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(RegisterMatchedSitePage))));
-                // Same command and whole-item parameter as the button, so tapping anywhere on the row and
-                // pressing the button hand on the same SiteItem.
+                // Same command and whole-item parameter as the button, so tapping anywhere on the
+                // row and pressing the button hand on the same SiteItem.
                 tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
 
                 var layout = new StackLayout
